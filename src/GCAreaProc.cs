@@ -247,7 +247,7 @@ public class GCAreaProc : MonoBehaviour {
         return dd;
     }
 
-    public void SetWeather(AreaCtrlProc.AreaWeathers _weather, PSysSnowCtrl.Volumes _volume, float timeOffset)
+    public void SetWeather(AreaCtrlProc.AreaWeathers _weather, PSysSnowCtrl.Volumes _volume, float timeOffset = 0f)
     {
         scSnowCtrl.SetWeather(_weather);
         scSnowCtrl.SetSnow(_volume);

@@ -191,10 +191,10 @@ public class ObjWStdRun : MonoBehaviour {
         if (myVelY > spdMax) {
           float forceFript = World.GetBoostFPSVal(myVelY);
           int firctDir = 1;
-          if (rigid2D.velocity.x < 0f) {
+          if (rigid2D.velocity.y < 0f) {
             firctDir = -1;
           }
-          rigid2D.AddForce(new Vector2(-firctDir * forceFript, 0f));
+          rigid2D.AddForce(new Vector2(0f, -firctDir * forceFript));
         }
       }
     }

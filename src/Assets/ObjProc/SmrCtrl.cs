@@ -43,7 +43,7 @@ public class SmrCtrl : MonoBehaviour
         if (GameInfo.StageNum == GameInfo.SNum.Stage5)
         {
             // シナリオNo01
-            SetEvent((int)EventListSt05.EnScenarioA04.Smr);
+            SetEvent((int)EventListSt05.EnScenarioA11.Smr);
         }
     }
 
@@ -67,7 +67,7 @@ public class SmrCtrl : MonoBehaviour
         };
 
         // イベントの進行状況を取得(返却値は初期のシナリオNo
-        int scno = EventListAll.GetSaveValSc((int)EventListSt05.EnScenarioA04.Smr);
+        int scno = EventListAll.GetSaveValSc((int)EventListSt05.EnScenarioA11.Smr);
         // ステージをクリアしておいて現在2 (0起算)の場合後ろに進める
         if (EventListAll.FlagStg5Clr && scno == 2)
         {

@@ -42,7 +42,7 @@ public class SruCtrl : MonoBehaviour
         if (GameInfo.StageNum == GameInfo.SNum.Stage5)
         {
             // シナリオNo01
-            SetEvent((int)EventListSt05.EnScenarioA04.Sru);
+            SetEvent((int)EventListSt05.EnScenarioA11.Sru);
         }
     }
 
@@ -64,7 +64,7 @@ public class SruCtrl : MonoBehaviour
         };
 
         // イベントの進行状況を取得(返却値は初期のシナリオNo
-        int scno = EventListAll.GetSaveValSc((int)EventListSt05.EnScenarioA04.Sru);
+        int scno = EventListAll.GetSaveValSc((int)EventListSt05.EnScenarioA11.Sru);
         // ステージをクリアしておいて現在1 (0起算)の場合後ろに進める
         if (EventListAll.FlagStg5Clr && scno == 1)
         {

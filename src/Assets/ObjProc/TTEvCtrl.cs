@@ -41,7 +41,7 @@ public class TTEvCtrl : MonoBehaviour
     void Update()
     {
         // プレイヤーの方向追従
-        if (flagPLSeek && GameInfo.State == GameInfo.STATE.ST_NORMAL)
+        if (flagPLSeek && GameInfo.State == GameInfo.States.Game)
         {
             objPLSeek.OrientedPlayer();
         }
@@ -58,7 +58,7 @@ public class TTEvCtrl : MonoBehaviour
             if (MYEvCtrl.GetOnMtMaya())
             {
                 // マヤ試練の最初のシナリオ
-                SetEvent((int)EventListSt01.EnScenarioA00.MayaShiren);
+                SetEvent((int)EventListSt01.EnScenarioA00.TTouhu);
                 // イベントの進行リスト設定
                 SetScProginfoS1A00();    // ---------------------------
             }
@@ -87,7 +87,7 @@ public class TTEvCtrl : MonoBehaviour
                     )
                 {
                     // シナリオ登録
-                    SetEvent((int)EventListSt04.EnScenarioA02.TTAmn);
+                    SetEvent((int)EventListSt02.EnScenarioA07.TTouhu);
                     // イベントの進行リスト設定
                     SetScProginfoS2A07();    // ---------------------------
                 }
@@ -152,7 +152,7 @@ public class TTEvCtrl : MonoBehaviour
         };
 
         // イベントの進行状況を取得(返却値は初期のシナリオNo
-        int scno = EventListAll.GetSaveValSc((int)EventListSt01.EnScenarioA00.MayaShiren);
+        int scno = EventListAll.GetSaveValSc((int)EventListSt01.EnScenarioA00.TTouhu);
         if (EventListAll.FlagStg5Clr && scno < 4)
         {
             scno = 4;
@@ -187,7 +187,7 @@ public class TTEvCtrl : MonoBehaviour
         };
 
         // イベントの進行状況を取得(返却値は初期のシナリオNo
-        int scno = EventListAll.GetSaveValSc((int)EventListSt04.EnScenarioA02.TTAmn);
+        int scno = EventListAll.GetSaveValSc((int)EventListSt02.EnScenarioA07.TTouhu);
         // トティがペンペン島誘拐後
         if (EventListSt04.GetSaveValSc(EventListSt04.EnScenarioA04.PenP02) == Pen02EvCtrl.EVTVAL_KAIZOKU)
         {

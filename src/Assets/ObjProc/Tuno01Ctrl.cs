@@ -50,7 +50,7 @@ public class Tuno01Ctrl : MonoBehaviour
         // イベント
         if (GameInfo.StageNum == GameInfo.SNum.Stage4)
         {
-            SetEvent((int)EventListSt04.EnScenarioA04.Tuno);
+            SetEvent((int)EventListSt04.EnScenarioA00.Tuno);
         }
     }
 
@@ -72,7 +72,7 @@ public class Tuno01Ctrl : MonoBehaviour
         };
 
         // イベントの進行状況を取得(返却値は初期のシナリオNo
-        int scno = EventListAll.GetSaveValSc((int)EventListSt04.EnScenarioA04.Tuno);
+        int scno = EventListAll.GetSaveValSc((int)EventListSt04.EnScenarioA00.Tuno);
         if (scno == (int)EventListAll.EnSave.Init)
         {
             // 初回タッチシナリオへ行くようトリガーを有効化

@@ -45,7 +45,7 @@ public class Usa01EvCtrl : MonoBehaviour
     {
         if (GameInfo.StageNum == GameInfo.SNum.Stage1 && AreaCtrlProc.AreaNumLocal == (int)AreaEvCtrl.AreaID.Usa3)
         {
-            SetEvent((int)EventListSt01.EnScenarioA05.Usa01);
+            SetEvent((int)EventListSt01.EnScenarioA03.Usa01);
         }
         
     }
@@ -64,7 +64,7 @@ public class Usa01EvCtrl : MonoBehaviour
         };
 
         // イベントの進行状況を取得(返却値は初期のシナリオNo
-        int scno = EventListAll.GetSaveValSc((int)EventListSt01.EnScenarioA05.Usa01);
+        int scno = EventListAll.GetSaveValSc((int)EventListSt01.EnScenarioA03.Usa01);
 
         if (EventListSt01.GetSaveValSc(EventListSt01.EnScenarioA05.Yukidora) == Dra01Ctrl.EVTVAL_WIN)
         {

@@ -48,7 +48,7 @@ public class Usa02EvCtrl : MonoBehaviour
         // ステージ2
         if (GameInfo.StageNum == GameInfo.SNum.Stage2)
         {
-            SetEvent((int)EventListSt05.EnScenarioA02.Usa02);
+            SetEvent((int)EventListSt02.EnScenarioA07.Usa02Ev);
         }
     }
 
@@ -72,8 +72,8 @@ public class Usa02EvCtrl : MonoBehaviour
         };
 
         // イベントの進行状況を取得(返却値は初期のシナリオNo
-        int scno = EventListAll.GetSaveValSc((int)EventListSt05.EnScenarioA02.Usa02);
-        if ((int)EventListAll.GetStateStory() >= (int)EventList.INTERIM.Stage3 && scno < 2)
+        int scno = EventListAll.GetSaveValSc((int)EventListSt02.EnScenarioA07.Usa02Ev);
+        if ((int)EventListAll.GetStateStory() >= (int)EventListAll.StateStory.clear02 && scno < 2)
         {
             scno = 2;
         }

@@ -56,7 +56,7 @@ public class Usa04EvCtrl : MonoBehaviour
         {
             if (AreaCtrlProc.AreaNumLocal == (int)AreaEvCtrl.AreaID.Usa11)
             {
-                SetEvent((int)EventListSt01.EnScenarioA04.Usa11);
+                SetEvent((int)EventListSt01.EnScenarioA11.Usa04);
                 SetScProginfo();
                 return;
             }
@@ -65,7 +65,7 @@ public class Usa04EvCtrl : MonoBehaviour
         {
             if (AreaCtrlProc.AreaNumLocal == (int)AreaEvCtrl.AreaID.Ryu2)
             {
-                SetEvent((int)EventListSt05.EnScenarioA11.Usa04);
+                SetEvent((int)EventListSt05.EnScenarioA02.Usa04);
                 SetScProginfoOmk();
             }
         }
@@ -91,7 +91,7 @@ public class Usa04EvCtrl : MonoBehaviour
         };
 
         // イベントの進行状況を取得(返却値は初期のシナリオNo
-        int scno = EventListAll.GetSaveValSc((int)EventListSt01.EnScenarioA04.Usa11);
+        int scno = EventListAll.GetSaveValSc((int)EventListSt01.EnScenarioA11.Usa04);
 
         // シナリオへ行く前にユキドラを倒している場合はシナリオ番号をずらす
         if (EventListSt05.GetSaveValSc(EventListSt05.EnScenarioA02.Amn) > 0 && scno < 4)
@@ -116,7 +116,7 @@ public class Usa04EvCtrl : MonoBehaviour
         };
 
         // イベントの進行状況を取得(返却値は初期のシナリオNo
-        int scno = EventListAll.GetSaveValSc((int)EventListSt05.EnScenarioA11.Usa04);
+        int scno = EventListAll.GetSaveValSc((int)EventListSt05.EnScenarioA02.Usa04);
 
         // 先に進んでいる場合はシナリオ番号をずらす
         if (EventListSt05.GetSaveValSc(EventListSt05.EnScenarioA11.Mdn) > 0 && scno <= 1)

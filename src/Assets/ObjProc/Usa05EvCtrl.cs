@@ -51,7 +51,7 @@ public class Usa05EvCtrl : MonoBehaviour
     {
         if (GameInfo.StageNum == GameInfo.SNum.Stage5)
         {
-            SetEvent((int)EventListSt05.EnScenarioA02.Usa05);
+            SetEvent((int)EventListSt05.EnScenarioA07.Usa05);
         }
     }
 
@@ -74,7 +74,7 @@ public class Usa05EvCtrl : MonoBehaviour
         };
 
         // イベントの進行状況を取得(返却値は初期のシナリオNo
-        int scno = EventListAll.GetSaveValSc((int)EventListSt05.EnScenarioA02.Usa05);
+        int scno = EventListAll.GetSaveValSc((int)EventListSt05.EnScenarioA07.Usa05);
 
         // 初期シナリオの場合はタッチすると起動するように設定
         if (scno == (int)EventListAll.EnSave.Init)

@@ -45,7 +45,7 @@ public class Usa06EvCtrl : MonoBehaviour
         // ステージ5
         if (GameInfo.StageNum == GameInfo.SNum.Stage5)
         {
-            SetEvent((int)EventListSt05.EnScenarioA02.Usa06);
+            SetEvent((int)EventListSt05.EnScenarioA16.Usa06);
             SetScProginfo();
         }
     }
@@ -69,7 +69,7 @@ public class Usa06EvCtrl : MonoBehaviour
         };
 
         // イベントの進行状況を取得(返却値は初期のシナリオNo
-        int scno = EventListAll.GetSaveValSc((int)EventListSt05.EnScenarioA02.Usa06);
+        int scno = EventListAll.GetSaveValSc((int)EventListSt05.EnScenarioA16.Usa06);
 
         // 最終戦闘クリア後で現在2の場合は進める
         if (EventListAll.FlagStgSPClr && scno == 2)

@@ -45,7 +45,7 @@ public class UsaGrassCtrl : MonoBehaviour
     {
         if (GameInfo.StageNum == GameInfo.SNum.Stage2 && AreaCtrlProc.AreaNum == MoveSelProc.GetAreaMovePosS(GameInfo.SNum.Stage2).AreaIndex)
         {
-            SetEvent((int)EventListSt01.EnScenarioA04.UsaGrass);
+            SetEvent((int)EventListSt02.EnScenarioA00.UsaGrass);
         }
     }
 
@@ -67,7 +67,7 @@ public class UsaGrassCtrl : MonoBehaviour
         };
 
         // イベントの進行状況を取得(返却値は初期のシナリオNo
-        int scno = EventListAll.GetSaveValSc((int)EventListSt01.EnScenarioA04.UsaGrass);
+        int scno = EventListAll.GetSaveValSc((int)EventListSt02.EnScenarioA00.UsaGrass);
         if (scno == VALSAVE_GETGRASS)
         {
             Destroy(gameObject);
@@ -86,7 +86,7 @@ public class UsaGrassCtrl : MonoBehaviour
     // 発酵植物もらった後に実施
     private void WorkEventEnd()
     {
-        if (EventListAll.GetSaveValSc((int)EventListSt01.EnScenarioA04.UsaGrass) == VALSAVE_GETGRASS)
+        if (EventListAll.GetSaveValSc((int)EventListSt02.EnScenarioA00.UsaGrass) == VALSAVE_GETGRASS)
         {
             EventListAll.SetSaveValScLocal(GameInfo.SNum.Stage1, (int)AreaEvCtrl.AreaID.Usa4, (int)AreaEvCtrl.ObjID.EvOs, Usa03EvCtrl.VALSAVE_GETMIMI);
             Destroy(gameObject);

@@ -35,6 +35,7 @@ public class SelectYNCtrl : MonoBehaviour
             if (flamePos != FramePoss.Init)
             {
                 scSeCFUI.Play(SeCtrlForUIProc.SEs.Close);
+                SetFramePos(FramePoss.No); //キャンセルはNO
                 FlagEnd = true;
             }
         }
@@ -51,6 +52,7 @@ public class SelectYNCtrl : MonoBehaviour
             if (flamePos != FramePoss.Init)
             {
                 scSeCFUI.Play(SeCtrlForUIProc.SEs.Close);
+                SetFramePos(FramePoss.No); //キャンセルはNO
                 FlagEnd = true;
             }
         }

@@ -164,7 +164,7 @@ public class TextCtrl : MonoBehaviour
         float scaY = (colNum + 1.8f) * GetCoefZoom();
         myMsgBack.transform.localScale = new Vector3(scaX, scaY, 1f);
 
-        if (msgs == EventCtrlProc.Msgs.Normal
+        if (msgs == EventCtrlProc.Msgs.Speak
             || msgs == EventCtrlProc.Msgs.SpeakH
             || msgs == EventCtrlProc.Msgs.Think)
         {
@@ -176,7 +176,7 @@ public class TextCtrl : MonoBehaviour
                 && scCamera.CmrMode == CmrCtrl.CameraMode.EventZoom)
             { setY += 0.005f; }
 
-            if (msgs == EventCtrlProc.Msgs.Normal || msgs == EventCtrlProc.Msgs.SpeakH)
+            if (msgs == EventCtrlProc.Msgs.Speak || msgs == EventCtrlProc.Msgs.SpeakH)
             { myMsgTailS.transform.position = new Vector3(setX, setY, myMsgTailS.transform.position.z); }
             else
             { myMsgTailT.transform.position = new Vector3(setX, setY, myMsgTailT.transform.position.z); }
@@ -194,7 +194,7 @@ public class TextCtrl : MonoBehaviour
             { myMsgBack.SetActive(true); }
             if (myMsgTailS.activeInHierarchy == false)
             {
-                if (msgs == EventCtrlProc.Msgs.Normal
+                if (msgs == EventCtrlProc.Msgs.Speak
                     || msgs == EventCtrlProc.Msgs.SpeakH)
                 { myMsgTailS.SetActive(true); }
             }
@@ -266,7 +266,7 @@ public class TextCtrl : MonoBehaviour
         string checkedMsg = msg;
 
         if (GameInfo.StageNum == 0
-            && AreaCtrlProc.AreaNumLocal == (int)AreaCtrlProc.AreaNos.area12)
+            && AreaCtrlProc.AreaNumLocal == StageData01.NumTutoArea)
         {
             checkedMsg = checkedMsg.Replace("【Z】", GetStrKey("【Z】"));
             checkedMsg = checkedMsg.Replace("【X】", GetStrKey("【X】"));

@@ -61,7 +61,7 @@ public class WaitingAnmCtrl : MonoBehaviour
         bool flagIsAnm = false;
         if (GameInfo.FlagBttle == false)
         {
-            if (GameInfo.State == GameInfo.States.Play
+            if (GameInfo.State == GameInfo.States.Game
                 || GameInfo.State == GameInfo.States.Menu
                 || (GameInfo.State == GameInfo.States.Event
                     && eventOFF == false))

@@ -97,13 +97,13 @@ public class Usa06Ctrl : EnemyBase
 		}
 
 		//踏み付けされていない場合の処理,されている場合の無敵処理
-		if(objWStep.StateStep == ObjWStep.State.None)
+		if(objWStep.StateStep == ObjWStep.EnStep.none)
 		{
 			if(UpdateEx())
 			{
 
 				//踏みつけされていない場合行動
-				if(objWStep.StateStep == ObjWStep.State.None){
+				if(objWStep.StateStep == ObjWStep.EnStep.none){
 
 					if(enemyCtrl.State == BasePECtrl.States.Normal
 					   && TimerAct <= 0f){

@@ -91,7 +91,7 @@ public class AmnCtrl : MonoBehaviour {
     void InitEvent() {
         //前回設定エリアと同じか
         bool flagFront = false;
-        if (GameInfo.StageNum == SysData.GetFrontAreaStage() 
+        if ((int)GameInfo.StageNum == SysData.GetFrontAreaStage() 
              && AreaCtrlProc.AreaNum == SysData.GetFrontAreaIndex()) { 
             flagFront = true;
         }

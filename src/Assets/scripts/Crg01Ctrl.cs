@@ -53,7 +53,7 @@ public class Crg01Ctrl : EnemyBase
 		EnemyBase.BasicInfo info = new EnemyBase.BasicInfo(TIME_ANM_DMG, FORCE_RUN, SPEED_MAX_RUN, new FindInfo(6f, 4f, 10.5f, 6.5f));
 		Init(info);
 		// その他
-		if (enemyCtrl.ChType == EnEnm.ChTypes.TEX)
+		if (enemyCtrl.ChType == EnEnm.ChTypes.SCM)
         {
             rangeIn = new Vector2(2f, 3f);
         }

@@ -379,9 +379,9 @@ public class GndCtrl : EnemyBase
 
             GameObject efcGo;
             efcGo = Instantiate(pictGain01, transform.parent);
-            efcGo.GetComponent<PictData>().Init(PI_GAIN01_H);
+            efcGo.GetComponent<PictData>().Init(PI_GAIN01_H, objData.FlagLeft);
             efcGo = Instantiate(pictGain01, transform.parent);
-            efcGo.GetComponent<PictData>().Init(PI_GAIN01_V);
+            efcGo.GetComponent<PictData>().Init(PI_GAIN01_V, objData.FlagLeft);
 
             TimeAct2nd = 0.3f;
             timerVal = 1.6f;
@@ -392,7 +392,7 @@ public class GndCtrl : EnemyBase
 
             GameObject efcGo;
             efcGo = Instantiate(pictGndAtk02, transform);
-            efcGo.GetComponent<PictData>().Init(PI_MOUTH);
+            efcGo.GetComponent<PictData>().Init(PI_MOUTH, objData.FlagLeft);
 
             timerVal = 1.0f;
 

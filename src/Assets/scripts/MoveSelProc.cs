@@ -173,7 +173,7 @@ public class MoveSelProc : MonoBehaviour
 	private void SetNowPos ()
 	{
 		switch (GameInfo.StageNum) {
-		case GameInfo.SNum.Default:
+		case GameInfo.SNum.Stage1:
 			selectStage = 0;
 			break;
 		case GameInfo.SNum.Stage2:

@@ -224,7 +224,7 @@ public class ObjWAtk : MonoBehaviour
                     }
                     else if (atkAction.Kind == Kinds.setPos)
                     {        //x,yの移動
-                        if (GameInfo.State == GameInfo.States.GameNone)
+                        if (GameInfo.State == GameInfo.States.Game)
                         {
                             transform.position = new Vector3(
                                 transform.position.x + (atkAction.InitV.x * objData.FlagLR),
@@ -245,7 +245,7 @@ public class ObjWAtk : MonoBehaviour
                     }
                     else if (atkAction.Kind == Kinds.waitCmr)
                     {    //カメラの移動を止める
-                        if (GameInfo.State == GameInfo.States.GameNone)
+                        if (GameInfo.State == GameInfo.States.Game)
                             cmrCtrl.SetWaitPLock(atkAction.TimeWait);
                     }
                     else if (atkAction.Kind == Kinds.setInspiDec)

@@ -108,6 +108,8 @@ public class SaveDataCtrl : MonoBehaviour
 
 		if (haveFileAndClear) {
 			InputOption (numDataList);
+		} else {
+			InfoKey.SetKeyDefault (); //使える設定ファイルがないならデフォルトキー
 		}
 	}
 

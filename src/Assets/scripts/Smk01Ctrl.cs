@@ -94,7 +94,7 @@ public class Smk01Ctrl : EnemyBase
         BasicInfo basicInfo = new BasicInfo(TIME_ANM_DMG,
                 FORCE_RUN, SPEED_MAX_RUN, new FindInfo(9, 5, World.SIZE_1MAP + World.SIZE_HALFMAP, World.SIZE_1MAP));
         SearchInfo searchInfo = null;
-        if (enemyCtrl.ChType == EnEnm.ChTypes.NML)
+        if (enemyCtrl.ChType == EnEnm.ChTypes.NAT)
         {
             searchInfo = new SearchInfo(0.7f, 0.4f);
         }

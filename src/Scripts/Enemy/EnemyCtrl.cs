@@ -52,6 +52,13 @@ public class EnemyCtrl : BasePECtrl
         objBoss = GetComponent<ObjBoss>();
     }
 
+    //影なし (ボスは他のボス同様シナリオ0で戦闘終了を通知)
+    public void Init(Types _Type, float _HpMax, float _TimeWarning,
+    AHMPows aHMPow)
+    {
+        Init(_Type, _HpMax, _TimeWarning, aHMPow, _Type == Types.Boss ? 0 : NONE_SC, null);
+    }
+
     //被弾時のプレイヤー押し戻し防止係数。
     private float AntiHitMove;
 
@@ -253,7 +260,7 @@ public class EnemyCtrl : BasePECtrl
 
     //敵データ初期化
     public void InitDataEnm(int oILayar, float posX, float posY,
-    bool asymmetry, bool left, bool onDnf, EnEnm.ChTypes _ChType)
+    bool asymmetry, bool left, bool onDnf = false, EnEnm.ChTypes _ChType = EnEnm.ChTypes.NAT)
     {
         animator = GetComponent<Animator>();
         rigid2D = GetComponent<Rigidbody2D>();
@@ -372,7 +379,7 @@ public class EnemyCtrl : BasePECtrl
             {
                 if (Type == Types.Normal || Type == Types.Boss)
                 {
-                    if (stopPwr >= EfcData.StopPwrs.Middle)
+                    if (stopPwr >= EfcData.StopPwrs.light)
                     {
                         flagToStan = true;
                     }

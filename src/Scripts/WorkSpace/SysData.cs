@@ -18,6 +18,9 @@ public static class SysData
 
     private static readonly int COUNT_AREACLEAR_MAX = 16;
 
+    // CheckEq用の装備番号 (NameEq.TextNameSY の並び)
+    public enum GameVer { Fm25Anm = 7 } // しょうかんの書
+
 
     public class SysInfo
     {

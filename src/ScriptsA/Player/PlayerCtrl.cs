@@ -159,7 +159,7 @@ public class PlayerCtrl : BasePECtrl {
 		    dRCheckChainOut(true);
         
         // ダメージ数分、インスピレーションを増やす
-        float offsetDmg = efcData.DamageHp * Option.CoefModeEnmHP;
+        float offsetDmg = efcData.DamageHp * Option.CoefModeEnmAtk;
         if (offsetDmg > 0f) {
           float offsetInc = offsetDmg + offsetDmg * GameInfo.CoefInspi;
           if ((GameInfo.ValDanger > 0f) && (!Option.FlagImmortal)) {

@@ -48,7 +48,7 @@ public class Con02Ctrl : EnemyBase
             new FindInfo(7, 3, World.SIZE_1MAP * 1.5f, World.SIZE_MAP3P4));
 
         SearchInfo search = null;
-        if (enemyCtrl.ChType == EnEnm.ChTypes.NONE)
+        if (enemyCtrl.ChType == EnEnm.ChTypes.NAT)
         {
             search = new SearchInfo(2f, 2f);
         }

@@ -21,12 +21,12 @@ public class EqSY05 : EqInfoBase
 
     // キー最初
     public static readonly AtkKeyInfo AtkKey1Info
-		= new AtkKeyInfo(BtnOpes.rClick, new List<int> { 0, 1, 2 },
+		= new AtkKeyInfo(BtnOpes.Manual, new List<int> { 0, 1, 2 },
 			4, 1);
 
 	// キー連続/ライフル
 	public static readonly AtkKeyInfo AtkKey2Info
-		= new AtkKeyInfo(BtnOpes.rClick, new List<int> { 3 },
+		= new AtkKeyInfo(BtnOpes.Manual, new List<int> { 3 },
 			NON_FKEY_COMB, 5);
 
 	// 多段攻撃
@@ -38,7 +38,7 @@ public class EqSY05 : EqInfoBase
 		// プロローグ
 		info = new ObjWAtk.AtkInfo();
 		info.SetFlagWaitChainAnm();
-		info.ListAction.Add(new ObjWAtk.AtkAction(AtkIntegerKey.ATK40));
+		info.ListAction.Add(new ObjWAtk.AtkAction((int)AtkAnms.RGSet));
 		info.ListAction.Add(new ObjWAtk.AtkAction(seRock1));
 		info.ListAction.Add(new ObjWAtk.AtkAction(TIME_GRD_ATK40));
 		info.ListAction.Add(new ObjWAtk.AtkAction(ObjWAtk.State.barrier, true));
@@ -65,7 +65,7 @@ public class EqSY05 : EqInfoBase
 		// キー（銃撃）
 		info = new ObjWAtk.AtkInfo();
 		info.SetFlagWaitChainAnm();
-		info.ListAction.Add(new ObjWAtk.AtkAction(AtkIntegerKey.ATK41));
+		info.ListAction.Add(new ObjWAtk.AtkAction((int)AtkAnms.RGSwing1));
 		info.ListAction.Add(new ObjWAtk.AtkAction(TIME_SHOT_ATK41));
 		// 攻撃判定
 		efc = new EfcData.EfcInfo
@@ -137,7 +137,7 @@ public class EqSY05 : EqInfoBase
 
         // キー（銃撃必殺）
         info = new ObjWAtk.AtkInfo();
-        info.ListAction.Add(new ObjWAtk.AtkAction(AtkIntegerKey.ATK42));
+        info.ListAction.Add(new ObjWAtk.AtkAction((int)AtkAnms.RGSwing2));
         info.ListAction.Add(new ObjWAtk.AtkAction(TIME_SHOT_ATK41));
         // 攻撃判定
         efc = new EfcData.EfcInfo
@@ -209,14 +209,14 @@ public class EqSY05 : EqInfoBase
 
         // キー継続(切り札の使用)
         info = new ObjWAtk.AtkInfo();
-        info.ListAction.Add(new ObjWAtk.AtkAction(AtkIntegerKey.ATK43));
+        info.ListAction.Add(new ObjWAtk.AtkAction((int)AtkAnms.RGEq));
         info.ListAction.Add(new ObjWAtk.AtkAction(new ObjWAtk.AtkActionInspi(-30.0f)));
         info.ListAction.Add(new ObjWAtk.AtkAction(TIME_ATK43));
         list.Add(info);
 
         // キー最後
         info = new ObjWAtk.AtkInfo();
-        info.ListAction.Add(new ObjWAtk.AtkAction(AtkIntegerKey.ATK44));
+        info.ListAction.Add(new ObjWAtk.AtkAction((int)AtkAnms.RGJumpA));
         info.ListAction.Add(new ObjWAtk.AtkAction(new Vector2(800.0f * 0.01f, 0),
             ObjWAtk.Kinds.move));
         info.ListAction.Add(new ObjWAtk.AtkAction(TIME_SHOT_ATK44));
@@ -242,7 +242,7 @@ public class EqSY05 : EqInfoBase
 
         // キー必殺
         info = new ObjWAtk.AtkInfo();
-        info.ListAction.Add(new ObjWAtk.AtkAction(AtkIntegerKey.ATK43));
+        info.ListAction.Add(new ObjWAtk.AtkAction((int)AtkAnms.RGEq));
         info.ListAction.Add(new ObjWAtk.AtkAction(new ObjWAtk.AtkActionInspi(-80.0f)));
         info.ListAction.Add(new ObjWAtk.AtkAction(seRockSP));
         efc = new EfcData.EfcInfo

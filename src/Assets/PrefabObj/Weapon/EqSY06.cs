@@ -29,12 +29,12 @@ public class EqSY06 : EqInfoBase
 
 	// キー最初
 	public static readonly AtkKeyInfo AtkKey1Info
-		= new AtkKeyInfo(BtnOpes.rClick, new List<int> { 0, 1, 2 ,3},
+		= new AtkKeyInfo(BtnOpes.Manual, new List<int> { 0, 1, 2 ,3},
 			4, 3);
 
 	// キー稼働中
 	public static readonly AtkKeyInfo AtkKey2Info
-		= new AtkKeyInfo(BtnOpes.rClick, new List<int> { 5,5,6 },
+		= new AtkKeyInfo(BtnOpes.Manual, new List<int> { 5,5,6 },
 			NON_FKEY_COMB, 7);
 
 	// 多段攻撃
@@ -67,7 +67,7 @@ public class EqSY06 : EqInfoBase
 
 		// キー
 		info = new ObjWAtk.AtkInfo();
-		info.ListAction.Add(new ObjWAtk.AtkAction(AtkIntegerKey.ATK50));
+		info.ListAction.Add(new ObjWAtk.AtkAction((int)AtkAnms.SwingHandB1));
 		efc = new EfcData.EfcInfo
 		(
 			EfcData.attribute.heat,
@@ -92,7 +92,7 @@ public class EqSY06 : EqInfoBase
 		// キー上
 		info = new ObjWAtk.AtkInfo();
 		info.SetFlagWaitChainAnm();
-		info.ListAction.Add(new ObjWAtk.AtkAction(AtkIntegerKey.ATK51));
+		info.ListAction.Add(new ObjWAtk.AtkAction((int)AtkAnms.SLDash1));
 		info.ListAction.Add(new ObjWAtk.AtkAction(TIME_TSTT_ATK51 - 0.05f));
 		info.ListAction.Add(new ObjWAtk.AtkAction(ObjWAtk.State.through, true));
 		info.ListAction.Add(new ObjWAtk.AtkAction(0.05f));
@@ -114,7 +114,7 @@ public class EqSY06 : EqInfoBase
 
 		// キー下
 		info = new ObjWAtk.AtkInfo();
-		info.ListAction.Add(new ObjWAtk.AtkAction(AtkIntegerKey.ATK52));
+		info.ListAction.Add(new ObjWAtk.AtkAction((int)AtkAnms.SLDash2));
 		info.ListAction.Add(new ObjWAtk.AtkAction(TIME_TSTT_ATK51 - 0.05f));
 		info.ListAction.Add(new ObjWAtk.AtkAction(ObjWAtk.State.through, true));
 		info.ListAction.Add(new ObjWAtk.AtkAction(0.05f));
@@ -150,7 +150,7 @@ public class EqSY06 : EqInfoBase
 
 		// キー継続で回しておく用
 		info = new ObjWAtk.AtkInfo();
-		info.ListAction.Add(new ObjWAtk.AtkAction(AtkIntegerKey.ATK50));
+		info.ListAction.Add(new ObjWAtk.AtkAction((int)AtkAnms.SwingHandB1));
 		info.ListAction.Add(new ObjWAtk.AtkAction(seGrc3));
 		info.ListAction.Add(new ObjWAtk.AtkAction(TIME_SHOT_ATK53));
 		// 分1
@@ -178,7 +178,7 @@ public class EqSY06 : EqInfoBase
 
 		// キー継続の上
 		info = new ObjWAtk.AtkInfo();
-		info.ListAction.Add(new ObjWAtk.AtkAction(AtkIntegerKey.ATK53));
+		info.ListAction.Add(new ObjWAtk.AtkAction((int)AtkAnms.SwingHandF2));
 		info.ListAction.Add(new ObjWAtk.AtkAction(efcInspUp, PI_INSPUP));
 		info.ListAction.Add(new ObjWAtk.AtkAction(new ObjWAtk.AtkActionInspi(30.0f)));
 		info.ListAction.Add(new ObjWAtk.AtkAction(TIME_ATK54));
@@ -186,7 +186,7 @@ public class EqSY06 : EqInfoBase
 
 		// キー継続の上
 		info = new ObjWAtk.AtkInfo();
-		info.ListAction.Add(new ObjWAtk.AtkAction(AtkIntegerKey.ATK1));
+		info.ListAction.Add(new ObjWAtk.AtkAction((int)AtkAnms.SwingHandW1));
 		info.ListAction.Add(new ObjWAtk.AtkAction(efcInspUp, PI_INSPUP));
 		info.ListAction.Add(new ObjWAtk.AtkAction(new ObjWAtk.AtkActionInspi(40.0f)));
 		info.ListAction.Add(new ObjWAtk.AtkAction(TIME_ATK54));
@@ -194,7 +194,7 @@ public class EqSY06 : EqInfoBase
 
 		// キー継続の下
 		info = new ObjWAtk.AtkInfo();
-		info.ListAction.Add(new ObjWAtk.AtkAction(AtkIntegerKey.ATK50));
+		info.ListAction.Add(new ObjWAtk.AtkAction((int)AtkAnms.SwingHandB1));
 		info.ListAction.Add(new ObjWAtk.AtkAction(seGrc3));
 		info.ListAction.Add(new ObjWAtk.AtkAction(TIME_SHOT_ATK53));
 		info.ListAction.Add(new ObjWAtk.AtkAction(new ObjWAtk.AtkActionInspi(30.0f)));

@@ -188,7 +188,7 @@ public class SYCtrl : MonoBehaviour
 
         objWSpecial.UpdateSY();
 
-        if (GameInfo.State == GameInfo.States.NORMAL && InfoKey.TimerNoKey >= (TIME_EVTINT_WAIT + valTimerNoKeyRand))
+        if (GameInfo.State == GameInfo.States.Game && InfoKey.TimerNoKey >= (TIME_EVTINT_WAIT + valTimerNoKeyRand))
         {
             InfoKey.ClearTimerNoKey();
             valTimerNoKeyRand = Random.Range(0, TIME_EVTINT_WAIT_ADDRAND);
@@ -304,7 +304,7 @@ public class SYCtrl : MonoBehaviour
                 }
             }
 
-            EqSYCtrlProc.KeyAtks tmpKA = (flagOnFKye ? EqSYCtrlProc.KeyAtks.KA1F : EqSYCtrlProc.KeyAtks.KA1N);
+            EqSYCtrlProc.KeyAtks tmpKA = (flagOnFKye ? EqSYCtrlProc.KeyAtks.Key1AndF : EqSYCtrlProc.KeyAtks.Key1);
             bool tmpReq = (playerCtrl.State == BasePECtrl.States.Normal);
             if (scEqSYCtrl.SetAtkKeyDown(EqSYCtrlProc.KeyActions.Down, tmpKA, tmpReq, false))
             {
@@ -331,7 +331,7 @@ public class SYCtrl : MonoBehaviour
                 }
             }
 
-            EqSYCtrlProc.KeyAtks tmpKA = (flagOnFKye ? EqSYCtrlProc.KeyAtks.KA2F : EqSYCtrlProc.KeyAtks.KA2N);
+            EqSYCtrlProc.KeyAtks tmpKA = (flagOnFKye ? EqSYCtrlProc.KeyAtks.Key2AndF : EqSYCtrlProc.KeyAtks.Key2);
             bool tmpReq = (playerCtrl.State == BasePECtrl.States.Normal);
             if (scEqSYCtrl.SetAtkKeyDown(EqSYCtrlProc.KeyActions.Down, tmpKA, tmpReq, false))
             {
@@ -532,7 +532,7 @@ public class SYCtrl : MonoBehaviour
 
     private void CheckSpIcon()
     {
-        if (GameInfo.State == GameInfo.States.NORMAL)
+        if (GameInfo.State == GameInfo.States.Game)
         {
             if (playerCtrl.State == BasePECtrl.States.Normal)
             {

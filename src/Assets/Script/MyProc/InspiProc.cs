@@ -37,7 +37,7 @@ public class InspiProc : MonoBehaviour
 		ValInspi = 0f;
 	}
 	void Update(){
-		if(GameInfo.State == GameInfo.STATE_PLAY){
+		if(GameInfo.State == GameInfo.States.Game){
 
 			if(flagDec){
 				if(timerDec >= 0.05f){

@@ -21,7 +21,7 @@ public class Dra01Ctrl : EnemyBase {
     private static readonly ElemAtk EA_02b = new ElemAtk(1, 1.55f, 1.05f, 1.5f, 4.5f, 0, new EfcData.EfcInfo(EfcData.attribute.cold, ObjShake.Impacts.high, new Vector2(25f, 0), 60, EfcData.StopPwrs.heavy));
     private static readonly float ATK02_TIME_MOVE = 0.95f;
     private static readonly ElemAtk EA_03 = new ElemAtk(2, 0.867f, 0.517f, 0.3f, 3.5f, 0, new EfcData.EfcInfo(EfcData.attribute.cold, ObjShake.Impacts.high, new Vector2(4, 0), 30, EfcData.StopPwrs.heavy));
-    private static readonly ElemAtk EA_04 = new ElemAtk(3, 1.183f, 0.683f, 0.7f, 0f, 0, new EfcData.EfcInfo(EfcData.attribute.cold, ObjShake.Impacts.high, new Vector2(0.5f, 0), 2, EfcData.StopPwrs.none, isBreath: false));
+    private static readonly ElemAtk EA_04 = new ElemAtk(3, 1.183f, 0.683f, 0.7f, 0f, 0, new EfcData.EfcInfo(EfcData.attribute.cold, ObjShake.Impacts.high, new Vector2(0.5f, 0), 2, EfcData.StopPwrs.none, false));
     private static readonly ElemAtk EA_04b = new ElemAtk(3, 1.183f, 0.783f, 0.7f, 0f, 0);
     private static readonly ElemAtk EA_04c = new ElemAtk(3, 1.183f, 0.883f, 0.7f, 0f, 0);
     private static readonly Vector2 ATK04_EFC_INITV_X = new Vector2(4.8f, 0);

@@ -98,8 +98,8 @@ public class IcCtrl : EnemyBase
 			objWStep.WorkStep(enemyCtrl.State == BasePECtrl.States.Attck);
 		}
 
-		if(objWStep.StateStep == ObjWStep.StepState.normal && UpdateEx()){
-			if(objWStep.StateStep == ObjWStep.StepState.normal){
+		if(objWStep.StateStep == ObjWStep.EnStep.none && UpdateEx()){
+			if(objWStep.StateStep == ObjWStep.EnStep.none){
 				if(enemyCtrl.State == BasePECtrl.States.Normal && TimerAct <= 0){
 					CheckAI();
 				}

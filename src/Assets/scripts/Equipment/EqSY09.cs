@@ -17,13 +17,13 @@ public class EqSY09 : EqInfoBase
 	private static readonly float TIME_SHOT_ATK83	= 0.100f;
 
 	/// <summary> 武器特性（第１キー） </summary>
-	public static readonly AtkKeyInfo AtkKey1Info = new AtkKeyInfo( BtnOpes.EvUp,
+	public static readonly AtkKeyInfo AtkKey1Info = new AtkKeyInfo( BtnOpes.Manual,
 		new List<int>(){ 0, 1, 2 },
 		3, 7
 	);
 
 	/// <summary> 武器特性（第２キー） </summary>
-	public static readonly AtkKeyInfo AtkKey2Info = new AtkKeyInfo( BtnOpes.EvUp,
+	public static readonly AtkKeyInfo AtkKey2Info = new AtkKeyInfo( BtnOpes.Manual,
 		new List<int>(){ 4, 4, 5 },
 		6, 2
 	);

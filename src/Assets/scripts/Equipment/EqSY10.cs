@@ -21,7 +21,7 @@ public class EqSY10 : EqInfoBase
 	private static readonly float TIME_SHOT_ATK94	= 0.000f;
 
 	/// <summary> 武器特性（第１キー） </summary>
-	public static readonly AtkKeyInfo AtkKey1Info = new AtkKeyInfo( BtnOpes.EvUp,
+	public static readonly AtkKeyInfo AtkKey1Info = new AtkKeyInfo( BtnOpes.Manual,
 		new List<int>(){
 			0, 4,
 			2, 1,
@@ -30,7 +30,7 @@ public class EqSY10 : EqInfoBase
 	);
 
 	/// <summary> 武器特性（第２キー） </summary>
-	public static readonly AtkKeyInfo AtkKey2Info = new AtkKeyInfo( BtnOpes.EvUp,
+	public static readonly AtkKeyInfo AtkKey2Info = new AtkKeyInfo( BtnOpes.Manual,
 		new List<int>(){ 3, 4, 2 },
 		(int)NON_FKEY_COMB, 6
 	);

@@ -19,13 +19,13 @@ public class EqSY01 : EqInfoBase
     PictData.PictInfo PI_GAIN01_V = new PictData.PictInfo();
 
     public static readonly AtkKeyInfo AtkKey1Info = new AtkKeyInfo(
-        BtnOpes.Atk
+        BtnOpes.Manual
         , new List<int> { 0, 0, 1 }
         , NON_FKEY_COMB
         , 4
         );
     public static readonly AtkKeyInfo AtkKey2Info = new AtkKeyInfo(
-        BtnOpes.Atk
+        BtnOpes.Manual
         , new List<int> { 2, 3, 3, 3 }
         , NON_FKEY_COMB
         , 3

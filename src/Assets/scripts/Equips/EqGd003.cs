@@ -25,13 +25,13 @@ public class EqSY02 : EqInfoBase
     private static readonly float TIME_WAIT_AFT_BKSTEP = 0.05f;   //壁起動直後に無敵になる前に攻撃入力誤爆予防
 
     public static readonly AtkKeyInfo AtkKey1Info = new AtkKeyInfo(
-        BtnOpes.Atk
+        BtnOpes.Manual
         , new List<int> { 0, 0, 1, 1, 2 }
         , 3
         , 7
         );
     public static readonly AtkKeyInfo AtkKey2Info = new AtkKeyInfo(
-        BtnOpes.Atk
+        BtnOpes.Manual
         , new List<int> { 4, 5, 6 }
         , NON_FKEY_COMB
         , 8

@@ -506,7 +506,7 @@ public class StageData01 : StageDataBase {
     private AreaCtrlProc.AreaInfo GetAreaInfo11 () {
         int MRN = 11;
         AreaCtrlProc.AreaInfo ret;
-        if (EventListAll.GetStateStory () == EventListSt01.EnStorySt.tuture) {
+        if (EventListAll.GetStateStory () == EventListAll.StateStory.first) {
             ret = new AreaCtrlProc.AreaInfo (AreaCtrlProc.AreaKinds.safe, AreaCtrlProc.AreaWeathers.Outdoor);
         } else {
             ret = new AreaCtrlProc.AreaInfo (AreaCtrlProc.AreaKinds.rest, AreaCtrlProc.AreaWeathers.Outdoor);

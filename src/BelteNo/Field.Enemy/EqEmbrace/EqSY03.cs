@@ -26,7 +26,7 @@ public class EqSY03 : EqInfoBase {
 	#region 入力データ
 	public static readonly AtkKeyInfo
 		AtkKey1Info=new AtkKeyInfo(
-			BtnOpes.Combination,new List<int>() {
+			BtnOpes.Manual,new List<int>() {
 				(int)BtnData.Kinds.L,
 				(int)BtnData.Kinds.R,
 				(int)BtnData.Kinds.I
@@ -35,7 +35,7 @@ public class EqSY03 : EqInfoBase {
 			6
 		),
 		AtkKey2Info=new AtkKeyInfo(
-			BtnOpes.Combination,new List<int>() {
+			BtnOpes.Manual,new List<int>() {
 				5
 			},
 			4,

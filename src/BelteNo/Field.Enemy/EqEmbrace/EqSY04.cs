@@ -32,7 +32,7 @@ public class EqSY04 : EqInfoBase {
 	#region 入力データ
 	public static readonly AtkKeyInfo
 		AtkKey1Info=new AtkKeyInfo(
-			BtnOpes.Combination,new List<int>() {
+			BtnOpes.Manual,new List<int>() {
 				(int)BtnData.Kinds.L,
 				(int)BtnData.Kinds.R,
 				(int)BtnData.Kinds.O
@@ -41,7 +41,7 @@ public class EqSY04 : EqInfoBase {
 			5
 		),
 		AtkKey2Info=new AtkKeyInfo(
-			BtnOpes.Combination,new List<int>() {
+			BtnOpes.Manual,new List<int>() {
 				(int)BtnData.Kinds.I
 			},
 			3,

@@ -39,6 +39,11 @@ public class AreaCtrlProc : MonoBehaviour {
         normal, offAll, offGnd, upGnd, lowDNF
     }
 
+    //エリア番号 (ステージ内ローカル、EventListSt04のセーブ位置)
+    public enum EnArea {
+        A00 = 0, A01 = 1, A04 = 4, A05 = 5, A06 = 6, A08 = 8, A11 = 11, A12 = 12
+    }
+
 
     void Start () {
         wallsProc = transform.Find("Walls").GetComponent <WallsCtrl> ();

@@ -71,7 +71,7 @@ public class Usa01Ctrl : EnemyBase
 			objWStep.WorkStep(enemyCtrl.State == BasePECtrl.States.Attck);
 		}
 
-		if (objWStep.StateStep != ObjWStep.ESteps.None) {
+		if (objWStep.StateStep != ObjWStep.EnStep.none) {
 			return;
 		}
 
@@ -79,7 +79,7 @@ public class Usa01Ctrl : EnemyBase
 			return;
 		}
 
-		if (objWStep.StateStep != ObjWStep.ESteps.None) {
+		if (objWStep.StateStep != ObjWStep.EnStep.none) {
 			if (enemyCtrl.FlagStan) {
 				enemyCtrl.SetFlagStanOff();
 				objWStep.SetStepOff();

@@ -76,8 +76,8 @@ public class ElemAtk
 	public ElemAtk
 	(
 		int _AnmAtkInt, float _TimeAnm, float _TimeSetEfc, float _TimeRest,
-		float _RangeMax, float _RangeMin,
-		EfcData.EfcInfo _FEfcInfo
+		float _RangeMax, float _RangeMin = 0f,
+		EfcData.EfcInfo _FEfcInfo = null
 	)
 	{
 		SetAll(_AnmAtkInt, _TimeAnm, _TimeSetEfc, _TimeRest, _RangeMax, _RangeMin, _FEfcInfo);

@@ -22,6 +22,9 @@ public static class EventListAll
         clear01 = 1, clear02 = 2, clear03 = 3, clear04 = 4, clear05 = 5, clearSP = 6,
     }
 
+    // シナリオのセーブ値 (初期値)
+    public enum EnSave { Init = 0 }
+
     // ステージ 1 クリア
     public static bool FlagStg1Clr { get { return GetStateStory() >= StateStory.clear01; } }
 

@@ -54,6 +54,16 @@ public class Dp01Ctrl : EnemyBase
 		End,
 	}
 
+	private enum ScProg
+	{// シナリオ進行度 (セーブ値) End+1=0:初回
+		End = -1,
+		t98 = 1,	// 戦闘
+		t105,		// 勝利後 (WinBossで2)
+		t106,
+		t127,
+		t133,
+	}
+
 	// 定数
 	private static readonly float GUIDE_OFFSET_Y = 1.8f;
 	private static readonly float OFFSET_Y_MSG = 1.8f;
@@ -2339,7 +2349,7 @@ public class Dp01Ctrl : EnemyBase
 		scProg = new ObjEvent.ScProgInfo((int)ScProg.t133, 5, 5);
 		listProg.Add(scProg);   // t133
 		// イベント情報
-		int valSc = EventListAll.GetSaveValSc((int)EventListAll.EnIndScAll.Story1);
+		int valSc = EventListAll.GetSaveValSc((int)EventListSt04.EnScenarioA11.Dp);
 		// シナリオが進んでいたら、進行度を進める
 		if (EventListSt05.GetSaveValSc(EventListSt05.EnScenarioA02.Amn) > 0)
 		{

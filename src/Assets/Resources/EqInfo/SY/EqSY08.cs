@@ -28,14 +28,14 @@ public class EqSY08 : EqInfoBase
     /// 攻撃キー１情報.
     /// </summary>
     public static readonly AtkKeyInfo AtkKey1Info = new AtkKeyInfo(
-        BtnOpes.Or,
+        BtnOpes.Manual,
         new List<int>() { 2, 3 },
         NON_FKEY_COMB, 4);
     /// <summary>
     /// 攻撃キー２情報.
     /// </summary>
     public static readonly AtkKeyInfo AtkKey2Info = new AtkKeyInfo(
-        BtnOpes.Or, new List<int>() { 0 },
+        BtnOpes.Manual, new List<int>() { 0 },
         1, 5);
 
     // <public>.
@@ -76,7 +76,7 @@ public class EqSY08 : EqInfoBase
         // 通常攻撃70.
         ObjWAtk.AtkInfo atkInfo70 = new ObjWAtk.AtkInfo();
 
-        atkInfo70.ListAction.Add(new ObjWAtk.AtkAction(AtkInfo.AtkNo.ATK70));
+        atkInfo70.ListAction.Add(new ObjWAtk.AtkAction((int)AtkAnms.MRMS1));
 
         atkInfo70.ListAction.Add(new ObjWAtk.AtkAction(seKitAtk1));
 
@@ -134,7 +134,7 @@ public class EqSY08 : EqInfoBase
         // 通常攻撃71.
         ObjWAtk.AtkInfo atkInfo71 = new ObjWAtk.AtkInfo();
 
-        atkInfo71.ListAction.Add(new ObjWAtk.AtkAction(AtkInfo.AtkNo.ATK71));
+        atkInfo71.ListAction.Add(new ObjWAtk.AtkAction((int)AtkAnms.MRMS2));
 
         atkInfo71.ListAction.Add(new ObjWAtk.AtkAction(seKitAtk2));
 
@@ -164,7 +164,7 @@ public class EqSY08 : EqInfoBase
         // 連鎖が可能なら格闘着地アニメも待機.
         atkInfo72.SetFlagWaitChainAnm();
 
-        atkInfo72.ListAction.Add(new ObjWAtk.AtkAction(AtkInfo.AtkNo.ATK72));
+        atkInfo72.ListAction.Add(new ObjWAtk.AtkAction((int)AtkAnms.SwingHandB3));
 
         // 効果音.
         atkInfo72.ListAction.Add(new ObjWAtk.AtkAction(seSwish1));
@@ -189,7 +189,7 @@ public class EqSY08 : EqInfoBase
         // 連鎖が可能なら格闘着地アニメも待機.
         atkInfo72.SetFlagWaitChainAnm();
 
-        atkInfo72.ListAction.Add(new ObjWAtk.AtkAction(AtkInfo.AtkNo.ATK73));
+        atkInfo72.ListAction.Add(new ObjWAtk.AtkAction((int)AtkAnms.SwingHandF3));
 
         // 効果音.
         atkInfo72.ListAction.Add(new ObjWAtk.AtkAction(seSwish1));
@@ -214,7 +214,7 @@ public class EqSY08 : EqInfoBase
         // 連鎖が可能なら格闘着地アニメも待機.
         atkInfo72.SetFlagWaitChainAnm();
 
-        atkInfo72.ListAction.Add(new ObjWAtk.AtkAction(AtkInfo.AtkNo.ATK72));
+        atkInfo72.ListAction.Add(new ObjWAtk.AtkAction((int)AtkAnms.SwingHandB3));
 
         // 効果音.
         atkInfo72.ListAction.Add(new ObjWAtk.AtkAction(seSwish1));
@@ -242,7 +242,7 @@ public class EqSY08 : EqInfoBase
         // 通常攻撃71.
         atkInfo71 = new ObjWAtk.AtkInfo();
 
-        atkInfo71.ListAction.Add(new ObjWAtk.AtkAction(AtkInfo.AtkNo.ATK71));
+        atkInfo71.ListAction.Add(new ObjWAtk.AtkAction((int)AtkAnms.MRMS2));
 
         atkInfo71.ListAction.Add(new ObjWAtk.AtkAction(seKitAtk2));
 

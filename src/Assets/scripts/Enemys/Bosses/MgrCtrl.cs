@@ -3,6 +3,7 @@ using static World;
 using static EnemyCtrl;
 using EA = ElemAtk;
 using ActInfo = ObjWAtk.AtkInfo;
+using States = BasePECtrl.States;
 using Act = ObjWAtk.AtkAction;
 using Enms = AreaEnms;
 

@@ -2,6 +2,7 @@ using UnityEngine;
 using static World;
 using EA = ElemAtk;
 using ActInfo = ObjWAtk.AtkInfo;
+using States = BasePECtrl.States;
 using Act = ObjWAtk.AtkAction;
 
 public class MgrHdpCtrl : EnemyBase {

@@ -146,7 +146,7 @@ public class ObkPweFrCtrl : BasePECtrl {
 		goTemp.GetComponent<PictData>().Init(PI_GAIN02, false);
 
 		int num = 1;
-		if (bossBarCtrl.TimerBattle > BossBarCtrl.TIME_BATTLE * 0.5f || bossBarCtrl.WorkNow != BossBarCtrl.Works.None) {
+		if (bossBarCtrl.TimerBattle > BossBarCtrl.TIME_BATTLE * 0.5f || bossBarCtrl.WorkNow != BossBarCtrl.Works.wait) {
 			SetState(States.Attck);
 			timerAtkWork = TIME_ATK01;
 			CreateEfc(EFC_ATK01, efcPweAtk01);

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using NameEObj = NameList.EObject;
 
 public class Ktn01Ctrl : MonoBehaviour
 {

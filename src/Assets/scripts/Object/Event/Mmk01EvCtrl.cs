@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using NameEObj = NameList.EObject;
-using NameTag = NameList.Tag;
 
 public class Mmk01EvCtrl : MonoBehaviour
 {

@@ -26,7 +26,7 @@ public class MrmsCtrl : MonoBehaviour
 
     void SetEvent(int num)
     {
-        objEvent.Init(NameList.EObject.NoName, new Vector2(0f, GUIDE_OFFSET_Y), num, true);
+        objEvent.Init(NameEObj.NoName, new Vector2(0f, GUIDE_OFFSET_Y), num, true);
         objEvent.SetDRWorkEnd(WorkEventEnd);
     }
 

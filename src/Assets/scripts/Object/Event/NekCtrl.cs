@@ -1,5 +1,4 @@
 using UnityEngine;
-using NameEObj = NameList.EObject;
 
 public class NekCtrl : MonoBehaviour
 {

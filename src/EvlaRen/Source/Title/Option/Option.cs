@@ -4,11 +4,15 @@ using System.Collections.Generic;
 static public class Option
 {
     // 定数
-    public static readonly int VER_OPTION;
-    public static readonly string UrlManual;
+    public static readonly int VER_OPTION = 2;   // 2 未満はキー設定を読まない (SaveDataCtrl.InputOption)
+    public static readonly string UrlManual = "https://example.com/manual/";
 
     // ディクショナリ
-    private static readonly Dictionary<string,string> DictKeyName;
+    // KeyCode 名の短縮 (LeftShift → LShift、Keypad8 → Num8)
+    private static readonly Dictionary<string,string> DictKeyName = new Dictionary<string,string> {
+        { "Keypad", "Num" }, { "Alpha", "" }, { "JoystickButton", "Pad" },
+        { "Left", "L" }, { "Right", "R" }, { "Control", "Ctrl" }
+    };
 
     // ゲームモード
     public enum GemeModes
@@ -67,8 +71,8 @@ static public class Option
     // ==========================
     // 音量
     // ==========================
-    static private float volumeBGM;
-    static private float volumeSE;
+    static private float volumeBGM = 50.0f;
+    static private float volumeSE = 50.0f;
 
     static public float VolumeBGM
     {

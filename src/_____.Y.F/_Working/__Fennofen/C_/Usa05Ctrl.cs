@@ -95,7 +95,7 @@ public class Usa05Ctrl : EnemyBase {
 			objWStep.WorkStep(enemyCtrl.State == BasePECtrl.States.Attck);
 		}
 		//------------------------
-		if (objWStep.StateStep != ObjWStep.States.None) {
+		if (objWStep.StateStep != ObjWStep.EnStep.none) {
 			return;
 		}
 		//--------------------------------
@@ -103,7 +103,7 @@ public class Usa05Ctrl : EnemyBase {
 			return;
 		}
 		//--------------------------------
-		if (objWStep.StateStep == ObjWStep.States.None) {
+		if (objWStep.StateStep == ObjWStep.EnStep.none) {
 			if ((enemyCtrl.State == BasePECtrl.States.None)&&(TimerAct<=0F)) {
 				CheckAI();
 			}

@@ -59,9 +59,9 @@ public class Dmk01Ctrl : EnemyBase
     static readonly ElemAtk EA_03 = new ElemAtk(0, 0.367f, 0.367f, 2.4f, RANGE_DIVE);
     static readonly ElemAtk EA_04 = new ElemAtk(0, 0.367f, 0.367f, 2.9f, RANGE_DIVE);
     static readonly ElemAtk EA_05 = new ElemAtk(0, 0.367f, 0.3f, 0.85f, RANGE_DIVE - 1f, 0f,
-                                                new EfcData.EfcInfo(eAtr: EfcData.attribute.blow,
-                                                        eImpct: ObjShake.Impacts.low, addOffset: Vector2.zero, sclf: 12f,
-                                                        eSt: EfcData.StopPwrs.none));
+                                                new EfcData.EfcInfo(EfcData.attribute.blow,
+                                                        ObjShake.Impacts.low, Vector2.zero, 12f,
+                                                        EfcData.StopPwrs.none, false));
 
     private enum EnAtkInd
     {
@@ -1063,7 +1063,7 @@ public class Dmk01Ctrl : EnemyBase
 
     private void SetPictInfo()
     {
-        PI_GAIN01B_H.Init(oft: new Vector2(0f, 2.1f), ang: -20f, t: 0.15f, fX: true);
-        PI_GAIN01B_V.Init(oft: new Vector2(0f, 2.1f), ang: 70f, t: 0.15f, fX: true);
+        PI_GAIN01B_H.Init(new Vector2(0f, 2.1f), -20f, 0.15f, true);
+        PI_GAIN01B_V.Init(new Vector2(0f, 2.1f), 70f, 0.15f, true);
     }//SetPictInfo
 }

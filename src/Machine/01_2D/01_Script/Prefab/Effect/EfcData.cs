@@ -95,7 +95,7 @@ public class EfcData :MonoBehaviour
         public StopPwrs StopPwr { get; private set; }
         public bool FollowMaster { get; private set; }
 
-        public EfcInfo(attribute _Attribute, ObjShake.Impacts _Impact, Vector2 _HitMove, float _DamageHp, StopPwrs _StopPwr, bool followMaster)
+        public EfcInfo(attribute _Attribute, ObjShake.Impacts _Impact, Vector2 _HitMove = default, float _DamageHp = 0f, StopPwrs _StopPwr = StopPwrs.light, bool followMaster = true)
         {
             Attribute = _Attribute;
             Impact = _Impact;

@@ -13,7 +13,7 @@ public class EfcDnfProc : MonoBehaviour
 	public void Init (Vector3 pos)
     {
         transform.position = new Vector3(pos.x, pos.y, pos.z);
-        GetComponent<AudioSource>().volume *= Option.GetNumVolumeBGM();
+        GetComponent<AudioSource>().volume *= Option.GetNumVolumeSE();
         for (int i = 0; i < World.NUM_TABLE_ROUND; i += 30)
         {
             GameObject efcDnfStarGO = Instantiate(efcDnfStar, transform) as GameObject;

@@ -23,7 +23,7 @@ public class Usa02Ctrl : EnemyBase
     // ミミ下げ
     private static readonly ElemAtk EA_01 = new ElemAtk
     (
-        (int)ObjWAtk.Kinds.rush,            // 攻撃種類（前設定版）
+        (int)ObjWAtk.Kinds.anm,             // 攻撃種類（前設定版）
         0.683f,                        //全体秒数
 
         0.5f,                        //止まる時刻（０で変更しない）
@@ -36,7 +36,7 @@ public class Usa02Ctrl : EnemyBase
     // ミミ下げＪ
     private static readonly ElemAtk EA_01J = new ElemAtk
     (
-        (int)ObjWAtk.Kinds.rush,            // 攻撃種類（前設定版）
+        (int)ObjWAtk.Kinds.anm,             // 攻撃種類（前設定版）
         0.683f,                        //全体秒数
 
         0.5f,                        //止まる時刻（０で変更しない）
@@ -135,10 +135,10 @@ public class Usa02Ctrl : EnemyBase
 
             
 
-            if (objWStep.StateStep == ObjWStep.States.none &&   // 踏み判定中でない
+            if (objWStep.StateStep == ObjWStep.EnStep.none &&   // 踏み判定中でない
                 UpdateEx())
             {
-                if (objWStep.StateStep == ObjWStep.States.none) // 踏み判定中でない時のみ
+                if (objWStep.StateStep == ObjWStep.EnStep.none) // 踏み判定中でない時のみ
                 {
                     if(enemyCtrl.State == BasePECtrl.States.Normal &&
                         TimerAct <= 0f)

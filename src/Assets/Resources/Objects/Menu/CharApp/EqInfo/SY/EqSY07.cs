@@ -44,14 +44,14 @@ public class EqSY07 : EqInfoBase
     /// 攻撃キー１情報.
     /// </summary>
     public static readonly AtkKeyInfo AtkKey1Info = new AtkKeyInfo(
-        BtnOpes.Or,
+        BtnOpes.Manual,
         new List<int>() { 0, 1, 2, 3 },
         4, 7);
     /// <summary>
     /// 攻撃キー２情報.
     /// </summary>
     public static readonly AtkKeyInfo AtkKey2Info = new AtkKeyInfo(
-        BtnOpes.Or,
+        BtnOpes.Manual,
         new List<int>() { 5, 6 },
         NON_FKEY_COMB, 6);
 
@@ -100,7 +100,7 @@ public class EqSY07 : EqInfoBase
         // 連鎖が可能なら格闘着地アニメも待機.
         atkInfo60.SetFlagWaitChainAnm();
 
-        atkInfo60.ListAction.Add(new ObjWAtk.AtkAction(AtkInfo.AtkNo.ATK60));
+        atkInfo60.ListAction.Add(new ObjWAtk.AtkAction((int)AtkAnms.BookAtk1));
 
         // 効果音.
         atkInfo60.ListAction.Add(new ObjWAtk.AtkAction(seBookAt1));
@@ -125,7 +125,7 @@ public class EqSY07 : EqInfoBase
         // 連鎖が可能なら格闘着地アニメも待機.
         atkInfo61.SetFlagWaitChainAnm();
 
-        atkInfo61.ListAction.Add(new ObjWAtk.AtkAction(AtkInfo.AtkNo.ATK61));
+        atkInfo61.ListAction.Add(new ObjWAtk.AtkAction((int)AtkAnms.BookAtk2));
 
         atkInfo61.ListAction.Add(new ObjWAtk.AtkAction(TIME_SHOT_ATK61));
 
@@ -150,7 +150,7 @@ public class EqSY07 : EqInfoBase
         // 連鎖が可能なら格闘着地アニメも待機.
         atkInfo62.SetFlagWaitChainAnm();
 
-        atkInfo62.ListAction.Add(new ObjWAtk.AtkAction(AtkInfo.AtkNo.ATK62));
+        atkInfo62.ListAction.Add(new ObjWAtk.AtkAction((int)AtkAnms.BookAtk3));
 
         atkInfo62.ListAction.Add(new ObjWAtk.AtkAction(TIME_SHOT_ATK62));
 
@@ -172,7 +172,7 @@ public class EqSY07 : EqInfoBase
         // 特殊攻撃63.
         ObjWAtk.AtkInfo atkInfo63 = new ObjWAtk.AtkInfo();
 
-        atkInfo63.ListAction.Add(new ObjWAtk.AtkAction(AtkInfo.AtkNo.ATK63));
+        atkInfo63.ListAction.Add(new ObjWAtk.AtkAction((int)AtkAnms.BookAtk4));
 
         // ここから中断可能になる
         atkInfo63.ListAction.Add(new ObjWAtk.AtkAction(ObjWAtk.StateCancels.Possible));
@@ -222,7 +222,7 @@ public class EqSY07 : EqInfoBase
         // 特殊攻撃64.
         ObjWAtk.AtkInfo atkInfo64 = new ObjWAtk.AtkInfo();
 
-        atkInfo64.ListAction.Add(new ObjWAtk.AtkAction(AtkInfo.AtkNo.ATK64));
+        atkInfo64.ListAction.Add(new ObjWAtk.AtkAction((int)AtkAnms.BookSmn1));
 
         atkInfo64.ListAction.Add(new ObjWAtk.AtkAction(seBookAt1));
 
@@ -249,7 +249,7 @@ public class EqSY07 : EqInfoBase
         // 連鎖が可能なら格闘着地アニメも待機.
         atkInfo65.SetFlagWaitChainAnm();
 
-        atkInfo65.ListAction.Add(new ObjWAtk.AtkAction(AtkInfo.AtkNo.ATK65));
+        atkInfo65.ListAction.Add(new ObjWAtk.AtkAction((int)AtkAnms.BookSmn2A));
 
         // ここから中断可能になる
         atkInfo65.ListAction.Add(new ObjWAtk.AtkAction(ObjWAtk.StateCancels.Possible));
@@ -297,7 +297,7 @@ public class EqSY07 : EqInfoBase
         // リマジ攻撃66.
         ObjWAtk.AtkInfo atkInfo66 = new ObjWAtk.AtkInfo();
 
-        atkInfo66.ListAction.Add(new ObjWAtk.AtkAction(AtkInfo.AtkNo.ATK66));
+        atkInfo66.ListAction.Add(new ObjWAtk.AtkAction((int)AtkAnms.BookSmn2B));
 
         atkInfo66.ListAction.Add(new ObjWAtk.AtkAction(TIME_SHOT_ATK66));
 
@@ -320,7 +320,7 @@ public class EqSY07 : EqInfoBase
         // 特殊攻撃64.
         atkInfo64 = new ObjWAtk.AtkInfo();
 
-        atkInfo64.ListAction.Add(new ObjWAtk.AtkAction(AtkInfo.AtkNo.ATK64));
+        atkInfo64.ListAction.Add(new ObjWAtk.AtkAction((int)AtkAnms.BookSmn1));
 
         atkInfo64.ListAction.Add(new ObjWAtk.AtkAction(seBookAt1));
 
