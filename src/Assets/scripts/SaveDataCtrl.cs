@@ -276,6 +276,7 @@ public class SaveDataCtrl : MonoBehaviour
 						}
 						index2++;
 					}
+					if (index2 < MAX_ROW_SC + MAX_ROW_SYS) { haveFileAndClear = false; } //行が足りないファイルも壊れている
 				}
 			}else {
 				haveFileAndClear = false;
