@@ -34,8 +34,6 @@ public class ObjBoss : MonoBehaviour
         this.destClosePL = destClosePL;
         enemyCtrl = GetComponent<EnemyCtrl>();
         scBossBar = GameObject.FindGameObjectWithTag(NameTag.GameController).GetComponent<GameProc>().GetBossBarCtrl();
-        FlagBattleMode = false;
-        FlagOnDnf = false;
     }
 
     void Update()
