@@ -158,7 +158,9 @@ public class GameTests
         int lose = SysData.ThisData.CountLose;
         GameInfo.SetFlagBttle(true);
         Player().GetComponent<PlayerCtrl>().SetDead();
-        Assert.Equal(0.2f, Engine.FindAll<EfcDnfProc>().Single().GetComponent<AudioSource>().volume, 3);   // SE の音量
+        float volume = Engine.FindAll<EfcDnfProc>().Single().GetComponent<AudioSource>().volume;
+        Option.VolumeBGM = Option.VolumeSE = 50f;
+        Assert.Equal(0.2f, volume, 3);     // SE の音量
         Step(40);
 
         Assert.Equal(lose + 1, SysData.ThisData.CountLose);

@@ -49,7 +49,13 @@ public class StageTests
     [Fact]
     public void Explore()
     {
-        SaveAtHome();
+        if (Environment.GetEnvironmentVariable("END") != null)
+            Save(() => {
+                EventListSt01.SetSaveValScLocal(0, (int)EventListSt01.EnScenarioA00.Amn, 1);
+                SysData.ThisData.LastPoint = 2;
+                SysData.SetFrontAreaStage(0, MoveSelProc.Points.endPoint);
+            });
+        else SaveAtHome();
         File.WriteAllText("/tmp/s2b/ex.txt", Run(LOAD + Environment.GetEnvironmentVariable("KEYS")) + "danger " + GameInfo.ValDanger + " inspi " + GameInfo.ValInspi + " statePL " + GameInfo.StatePL + " wins " + SysData.ThisData.CountWin);
     }
 
