@@ -37,7 +37,7 @@ public static class StagePrefabs
         "N enm_usa01 Usa01Ctrl ObjWDogCrg ObjWStep", "N enm_usa02 Usa02Ctrl ObjWDogCrg ObjWStep", "N enm_usa02B Usa02BCtrl ObjWStep",
         "N enm_usa05 Usa05Ctrl ObjENMSeek ObjWDogCrg ObjWStep", "N enm_usa06 Usa06Ctrl ObjENMSeek ObjWDogCrg ObjWStep",
         "N enm_kon01 Con01Ctrl ObjENMSeek ObjWDogCrg", "N enm_kon02 Con02Ctrl ObjENMSeek ObjWDogCrg", "N enm_dra02 Dra02Ctrl",
-        "N enm_obk01 Obk01Ctrl ObjWDogCrg", "N enm_obk02 Obk02Ctrl ObjWDogCrg", "N enm_tya01 Tya01Ctrl", "N enm_yuw01 Ykw01Ctrl",
+        "N enm_obk01 Obk01Ctrl ObjWDogCrg", "N enm_obk02 Obk02Ctrl ObjWDogCrg flagMoveY=true gravityScale=0", "N enm_tya01 Tya01Ctrl", "N enm_yuw01 Ykw01Ctrl",
         "N enm_pen01 Pen01Ctrl ObjWDogCrg", "N enm_pen04 Pen04Ctrl ObjWGrd", "N enm_smk01 Smk01Ctrl", "N enm_krg01 Crg01Ctrl",
         "N enm_ybg YbgCtrl ObjWDogCrg", "N enm_kit02 Kit02Ctrl ObjENMSeek ObjWDogCrg", "N enm_Ic01 IcCtrl ObjENMSeek ObjWDogCrg ObjWStep",
         "N enm_sik01 Sik01Ctrl", "N enm_sik02 Sik02Ctrl", "N enm_nc01 Nc01Ctrl ObjWDogCrg", "N enm_mag MagCtrl",
@@ -127,7 +127,7 @@ public static class StagePrefabs
         foreach (string line in Table)
         {
             string[] w = line.Split(' ');
-            if (w[0] == "B" || w[0] == "O" || w[0] == "Ob" || w[0] == "W" || w[0] == "T" || w[0][0] == 'G')
+            if (Array.IndexOf(new[] { "N", "K", "E", "E0", "P" }, w[0]) < 0)   // 名前を並べただけの行
                 for (int i = 1; i < w.Length; i++) specs[w[i]] = w[0];
             else
                 specs[w[1]] = w[0] + " " + string.Join(" ", w, 2, w.Length - 2);
@@ -174,6 +174,7 @@ public static class StagePrefabs
             case 'G':
                 return Gate(go, kind[1] - '0', kind.EndsWith("n"));
             case 'E':
+                // 自分の当たり（OnTrigger でプレイヤーに気づく人物のため）
                 Add(go, "ObjData ObjEvent ObjPLSeek Animator SpriteRenderer BoxCollider2D");
                 go.GetComponent<BoxCollider2D>().isTrigger = true;
                 go.GetComponent<BoxCollider2D>().size = new Vector2(1.5f, 2f);
@@ -261,8 +262,9 @@ public static class StagePrefabs
         GameObject r = Kit.Child(go, name, typeof(EventRangeCtrl), typeof(BoxCollider2D));
         r.GetComponent<BoxCollider2D>().isTrigger = true;
         r.GetComponent<BoxCollider2D>().size = new Vector2(3f, 3f);
-        if (name.EndsWith("R")) r.transform.localPosition = new Vector3(1.5f, 0f, 0f);
-        else if (name.EndsWith("L")) r.transform.localPosition = new Vector3(-1.5f, 0f, 0f);
+        // 左右二つ持つものは重ならないように右と左へ
+        if (name.EndsWith("RangeR")) r.transform.localPosition = new Vector3(1.5f, 0f, 0f);
+        else if (name.EndsWith("RangeL")) r.transform.localPosition = new Vector3(-1.5f, 0f, 0f);
         EventRangeCtrl e = r.GetComponent<EventRangeCtrl>();
         e.Master = go;
         e.Guide = Cached("Guide", () => Kit.Prefab("Guide", null, typeof(SpriteRenderer)));

@@ -4,10 +4,17 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// ステージ（エリア移動・イベント・敵・ボス）を start の Runner とシーンのプレハブで動かす
+// ステージ（エリア移動・イベント・敵・ボス）を start の Runner と StagePrefabs のプレハブで動かす
 public class StageTests
 {
     readonly string dir = Path.Combine(Path.GetTempPath(), "stage-" + Guid.NewGuid().ToString("N"));
+
+    // タイトル → ゲームはじめる → DATA1（なければニューゲーム）
+    const string START = "5 Return 3 Return 3 Return 60 ";
+    // 基地（エリア0）から右のゲートでエリア1へ（途中のマヤのイベントは Z で送る）
+    const string TO_AREA1 = "RightArrow*165 60 Z 60 Z 60 Z 60 Z 60 Z 60 Z 60 RightArrow*45 40 UpArrow 90 ";
+    // シズ（エリア11）に話しかけ、X で送ってボス戦へ
+    const string TALK_SIZU = "RightArrow*5 30 UpArrow 60 X 300 ";
 
     public StageTests()
     {
@@ -22,78 +29,166 @@ public class StageTests
         return sw.ToString();
     }
 
+    static string Repeat(string keys, int n)
+    {
+        return string.Concat(Enumerable.Repeat(keys + " ", n));
+    }
+
     // 用意したセーブ（スロット1）：ゲームのコードで読み、値を変えて書く
-    void Save(Action set)
+    void Save(int lastPoint)
     {
         Application.dataPath = dir;
         Application.version = "1.0.0";
         SaveDataCtrl ctrl = new GameObject("GameController").AddComponent<SaveDataCtrl>();
         ctrl.Init();
         ctrl.LoadData(0);
-        set();
+        EventListSt01.SetSaveValScLocal(0, (int)EventListSt01.EnScenarioA00.Amn, 1);  // チュートリアル済み
+        SysData.ThisData.LastPoint = lastPoint;
+        SysData.SetFrontAreaStage(0, MoveSelProc.Points.endPoint);
         ctrl.SaveData();
         Engine.Reset();
     }
 
-    // チュートリアルを済ませ、ステージ1の基地（エリア0）から
-    void SaveAtHome()
+    static string Line(string output, string head)
     {
-        Save(() => {
-            EventListSt01.SetSaveValScLocal(0, (int)EventListSt01.EnScenarioA00.Amn, 1);
-            SysData.SetFrontAreaStage(0, MoveSelProc.Points.center);
-        });
+        return output.Split('\n').Last(l => l.StartsWith(head)).Trim();
     }
 
-    const string LOAD = "5 Return 3 Return 3 Return 60 ";
+    static EnemyCtrl[] Enemies()
+    {
+        return Engine.FindAll<EnemyCtrl>().Where(e => e.gameObject.activeInHierarchy).ToArray();
+    }
+
+    // ---- 11 エリア移動 ----
 
     [Fact]
-    public void Explore()
+    public void Gate_UpMovesToLinkedArea()
     {
-        if (Environment.GetEnvironmentVariable("END") != null)
-            Save(() => {
-                EventListSt01.SetSaveValScLocal(0, (int)EventListSt01.EnScenarioA00.Amn, 1);
-                SysData.ThisData.LastPoint = 2;
-                SysData.SetFrontAreaStage(0, MoveSelProc.Points.endPoint);
-            });
-        else SaveAtHome();
-        File.WriteAllText("/tmp/s2b/ex.txt", Run(LOAD + Environment.GetEnvironmentVariable("KEYS")) + "danger " + GameInfo.ValDanger + " inspi " + GameInfo.ValInspi + " statePL " + GameInfo.StatePL + " wins " + SysData.ThisData.CountWin);
+        // チュートリアル（エリア12）の右端のゲートから基地へ
+        string output = Run(START + "RightArrow*260 40 UpArrow 120");
+        Assert.Equal("[Area] stage Stage1, area 0", Line(output, "[Area]"));
+        Assert.Equal("[Player] (-2.1, -2.1) Hp 100", Line(output, "[Player]"));
     }
 
-    // Runner の後、同じシーンで続けてフレームを回す
-    static string Frames(int n, params KeyCode[] keys)
+    [Fact]
+    public void StagePoint_DownOpensStageSelectAndMovesThere()
     {
-        StringWriter sw = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetOut(sw);
-        try
-        {
-            for (int i = 0; i < n; i++)
-            {
-                Input.SetKeys(keys);
-                Engine.Step();
-            }
-        }
-        finally { Console.SetOut(console); }
-        return sw.ToString();
+        Save(0);
+        // アマネ（ステージポイント）の前で↓、中間地点を選んで決定
+        string output = Run(START + "LeftArrow*5 30 DownArrow 30 DownArrow 10 Z 90");
+        Assert.Contains("[Text] TextGuideMS:", output);
+        Assert.Equal("[Area] stage Stage1, area 6", Line(output, "[Area]"));
     }
+
+    [Fact]
+    public void StageSelect_OnlyAtStagePoint_XClosesWithoutMoving()
+    {
+        Save(0);
+        // ステージポイントから離れた所の↓では開かない
+        string output = Run(START + "RightArrow*30 30 DownArrow 30 Z 60");
+        Assert.DoesNotContain("[Text] TextGuideMS:", output);
+        Assert.Equal("[Area] stage Stage1, area 0", Line(output, "[Area]"));
+        // 開いてから X で閉じればその場のまま
+        Engine.Reset();
+        output = Run(START + "LeftArrow*5 30 DownArrow 30 DownArrow 10 X 90");
+        Assert.Contains("[Text] TextGuideMS:", output);
+        Assert.Equal("[Area] stage Stage1, area 0", Line(output, "[Area]"));
+        Assert.Equal("[Player] (1.4, -2.1) Hp 100", Line(output, "[Player]"));
+        Assert.Contains("state Game", Line(output, "[End]"));
+    }
+
+    // ---- 12 イベント ----
+
+    [Fact]
+    public void Event_MessagesShowInTurnAndProgressIsKept()
+    {
+        // チュートリアルの草に話しかけ、タイムアタックに「はい」、もう一度話しかける
+        string output = Run(START + "LeftArrow*8 30 UpArrow 120 Z 120 LeftArrow 10 Z 120 Z 120 Z 120 Z 120 Z 60 UpArrow 120 Z 60");
+        int ask = output.IndexOf("Text1: タイムアタック する？"), yn = output.IndexOf("Text2: タイムアタックしますか？");
+        int bye = output.IndexOf("Text1: がんばってね"), again = output.IndexOf("Text1: ゆっくりあそんでいってね");
+        Assert.True(ask > 0 && ask < yn && yn < bye && bye < again, output);
+        Assert.Equal(1, EventListSt01.GetSaveValSc(EventListSt01.EnScenarioA12.ZGRS));
+        Assert.Contains("state Game", Line(output, "[End]"));
+    }
+
+    [Fact]
+    public void Event_AnsweringNoKeepsProgressSoItAsksAgain()
+    {
+        string output = Run(START + "LeftArrow*8 30 UpArrow 120 Z 120 RightArrow 10 Z 120 UpArrow 120 Z 60");
+        Assert.DoesNotContain("がんばってね", output);
+        Assert.Equal(2, output.Split("Text1: タイムアタック する？").Length - 1);
+        Assert.Equal(0, EventListSt01.GetSaveValSc(EventListSt01.EnScenarioA12.ZGRS));
+    }
+
+    // ---- 13 敵 ----
+
+    [Fact]
+    public void Enemies_FindAndHitPlayer_AreBeaten_BattleAreaEnds()
+    {
+        Save(0);
+        // 近づいて待つと、ユキウサギが来て当てる
+        Run(START + TO_AREA1 + "RightArrow*90 400");
+        Assert.True(GameInfo.ValDanger > 0f);
+
+        Engine.Reset();
+        string output = Run(START + TO_AREA1 + "RightArrow*70 " + Repeat("Z 12", 30) + "RightArrow*100 " + Repeat("Z 10", 40) + "60");
+        Assert.Equal("[Area] stage Stage1, area 1", Line(output, "[Area]"));
+        Assert.Equal(3, Enemies().Length);
+        Assert.All(Enemies(), e => Assert.True(e.FlagOnDnfNow && e.Hp <= 0f));
+        Assert.Contains("[Text] msgClear(Clone): msgClear", output);
+        Assert.False(GameInfo.FlagBttle);
+        Assert.Equal(1, SysData.GetNumAreaClear(0));
+    }
+
+    // ---- 14 ボス ----
+
+    [Fact]
+    public void Boss_BattleRunsWithItsBar()
+    {
+        Save(2);
+        string output = Run(START + TALK_SIZU + "RightArrow*10 " + Repeat("Z 10", 6));
+        Assert.Contains("[Text] BNSizu(Clone): BNSizu", output);
+        BossBarCtrl bar = Engine.FindAll<BossBarCtrl>().Single();
+        Assert.True(bar.gameObject.activeInHierarchy);
+        Assert.Equal(BossBarCtrl.Works.nomal, bar.WorkNow);
+        Assert.InRange(bar.TimerBattle, 1f, BossBarCtrl.TIME_BATTLE - 0.5f);
+        EnemyCtrl sizu = Enemies().Single();
+        Assert.True(sizu.GetComponent<ObjBoss>().FlagBattleMode);
+        Assert.True(sizu.Hp < sizu.HpMax);
+    }
+
+    [Fact]
+    public void Boss_TakesNoDamageBeforeTheBattle()
+    {
+        Save(2);
+        string output = Run(START + "RightArrow*10 " + Repeat("Z 10", 6));
+        Assert.DoesNotContain("BNSizu", output);
+        EnemyCtrl sizu = Enemies().Single();
+        Assert.Equal(sizu.HpMax, sizu.Hp);
+        Assert.Equal(BossBarCtrl.Works.wait, Engine.FindAll<BossBarCtrl>().Single().WorkNow);
+    }
+
+    // ---- 部品表：どのステージのどのエリアも組めて動く ----
 
     [Fact]
     public void EveryArea_BuildsAndRunsWithoutException()
     {
-        Run("5 Return 3 Return 3 Return 60");
+        Run(START);
         GCAreaProc gca = GameObject.FindGameObjectWithTag(NameTag.GameController).GetComponent<GCAreaProc>();
         AreaCtrlProc area = GameObject.FindGameObjectWithTag(NameTag.AreaCtrl).GetComponent<AreaCtrlProc>();
+        Assert.Equal(68, area.ListAreaInfo.Count);
         string bad = "";
         for (int i = 0; i < area.ListAreaInfo.Count; i++)
         {
             GameInfo.SetState(GameInfo.States.Game);
-            gca.ChangeArea(new GCAreaProc.DestData(i, 9999f, false));
-            string output = Frames(120);
-            foreach (EnemyCtrl e in Engine.FindAll<EnemyCtrl>()) File.AppendAllText("/tmp/s2b/enm.txt", i + " " + e.gameObject.name + " hp " + e.Hp + " st " + e.State + " pos " + e.transform.position + "\n");
-            foreach (ObjEvent e in Engine.FindAll<ObjEvent>()) File.AppendAllText("/tmp/s2b/enm.txt", i + " EV " + e.gameObject.name + " " + e.ObjName + " idx " + e.IndexEv + "\n");
-            if (output.Contains("[Exception]") || AreaCtrlProc.AreaNum != i)
-                bad += "area " + i + " (" + GameInfo.StageNum + " " + AreaCtrlProc.AreaNumLocal + "): "
-                    + string.Join(" | ", output.Split('\n').Where(l => l.Contains("[Exception]")).Distinct().Take(3)) + "\n";
+            gca.ChangeArea(new GCAreaProc.DestData(i, AreaCtrlProc.DEF_PLAYERPOS, false));
+            StringWriter sw = new StringWriter();
+            TextWriter console = Console.Out;
+            Console.SetOut(sw);
+            for (int f = 0; f < 120; f++) Engine.Step();
+            Console.SetOut(console);
+            if (sw.ToString().Contains("[Exception]") || AreaCtrlProc.AreaNum != i || Enemies().Any(e => e.HpMax <= 0f))
+                bad += "area " + i + ": " + string.Join(" | ", sw.ToString().Split('\n').Where(l => l.Contains("[Exception]")).Distinct()) + "\n";
         }
         Assert.True(bad == "", bad);
     }
