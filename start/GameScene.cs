@@ -96,7 +96,7 @@ public static partial class Scenes
     }
 
     // 絵だけのプレハブ（名前ごとに一つ）
-    static GameObject Art(string name)
+    internal static GameObject Art(string name)
     {
         return Cached(name, () => Kit.Prefab(name, null, typeof(SpriteRenderer)));
     }
@@ -130,7 +130,7 @@ public static partial class Scenes
         return t;
     }
 
-    static GameObject Cached(string name, Func<GameObject> make)
+    internal static GameObject Cached(string name, Func<GameObject> make)
     {
         if (!prefabs.TryGetValue(name, out GameObject go)) prefabs[name] = go = make();
         return go;
@@ -372,7 +372,7 @@ public static partial class Scenes
     };
 
     // 攻撃・絵のプレハブ
-    static GameObject Efc(char kind, string name)
+    internal static GameObject Efc(char kind, string name)
     {
         if (kind == 's') return Sound(name);
         return Cached(name, () => {

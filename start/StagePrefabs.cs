@@ -252,7 +252,7 @@ public static class StagePrefabs
         g.Guide.SetActive(false);
         g.gateIcon.SetActive(false);
         g.NoUseBattle = noUseBattle;
-        if (noUseBattle) g.NMIcon = Cached("NMIcon", () => Kit.Prefab("NMIcon", null, typeof(ObjPLSeek), typeof(SpriteRenderer)));
+        if (noUseBattle) g.NMIcon = Scenes.Cached("NMIcon", () => Kit.Prefab("NMIcon", null, typeof(ObjPLSeek), typeof(SpriteRenderer)));
         return go;
     }
 
@@ -267,7 +267,7 @@ public static class StagePrefabs
         else if (name.EndsWith("RangeL")) r.transform.localPosition = new Vector3(-1.5f, 0f, 0f);
         EventRangeCtrl e = r.GetComponent<EventRangeCtrl>();
         e.Master = go;
-        e.Guide = Cached("Guide", () => Kit.Prefab("Guide", null, typeof(SpriteRenderer)));
+        e.Guide = Scenes.Cached("Guide", () => Kit.Prefab("Guide", null, typeof(SpriteRenderer)));
         return r;
     }
 
@@ -288,63 +288,9 @@ public static class StagePrefabs
         e.DnfMark.SetActive(false);
     }
 
-    // 攻撃・効果音・絵のプレハブ（名前ごとに一つ）
+    // 攻撃・効果音・絵のプレハブ（名前ごとに一つ：ゲームシーンのものと共通）
     static GameObject Efc(char kind, string name)
     {
-        return Cached(name, () => {
-            GameObject go = Kit.Prefab(name, null);
-            switch (kind)
-            {
-                case 's':
-                    Add(go, "AudioSource PlaySECtrl");
-                    go.GetComponent<PlaySECtrl>().timePlay = 0.5f;
-                    return go;
-                case 'a':
-                    Add(go, "SpriteRenderer");
-                    return go;
-                case 'p':
-                    Add(go, "SpriteRenderer BoxCollider2D EfcData EfcPermCtrl");
-                    go.GetComponent<BoxCollider2D>().isTrigger = true;
-                    go.GetComponent<BoxCollider2D>().size = new Vector2(1.5f, 1.2f);
-                    EfcPermCtrl pc = go.GetComponent<EfcPermCtrl>();
-                    pc.efcHit = EfcHit();
-                    pc.timeEnd = 0.3f;
-                    pc.timeOffsetHitSt = 0.05f;
-                    pc.timeOffsetHitEd = 0.1f;
-                    pc.flagIsLR = true;
-                    break;
-                case 'c':
-                    Add(go, "SpriteRenderer Rigidbody2D BoxCollider2D EfcData EfcCollCtrl");
-                    go.GetComponent<Rigidbody2D>().gravityScale = 0f;
-                    go.GetComponent<BoxCollider2D>().size = new Vector2(0.5f, 0.5f);
-                    EfcCollCtrl cc = go.GetComponent<EfcCollCtrl>();
-                    cc.efcHit = EfcHit();
-                    cc.timeEnd = 1f;
-                    cc.direc = EfcCollCtrl.EnDirec.LR;
-                    cc.wallHit = true;
-                    break;
-                default:
-                    Add(go, "SpriteRenderer PictData " + (kind == 'g' ? "PictActGain" : "PictAct1Shot"));
-                    break;
-            }
-            go.layer = NameLyr.Picture;
-            return go;
-        });
-    }
-
-    static GameObject EfcHit()
-    {
-        return Cached("efcHit", () => {
-            GameObject go = Kit.Prefab("efcHit", null, typeof(SpriteRenderer), typeof(AudioSource), typeof(EfcHitCtrl));
-            go.GetComponent<EfcHitCtrl>().timeAnimation = 0.2f;
-            go.GetComponent<EfcHitCtrl>().timeSE = 0.3f;
-            return go;
-        });
-    }
-
-    static GameObject Cached(string name, Func<GameObject> make)
-    {
-        if (!made.TryGetValue("*" + name, out GameObject go)) made["*" + name] = go = make();
-        return go;
+        return kind == 'a' ? Scenes.Art(name) : Scenes.Efc(kind, name);
     }
 }
