@@ -127,7 +127,7 @@ public class GameTests
     }
 
     [Fact]
-    public void Menu_OpensOutsideBattle_StopsPlayer_ShowsInfo_RefusedInBattle()
+    public void Menu_OpensOutsideBattle_StopsPlayer_ShowsInfo()
     {
         string output = Run(START + " C 10 RightArrow*20 DownArrow 2 DownArrow 2 DownArrow 2 Return 10");
 
@@ -141,12 +141,6 @@ public class GameTests
         Step(1, KeyCode.C);
         Step(5);
         Assert.Equal(GameInfo.States.Game, GameInfo.State);
-
-        GameInfo.SetFlagBttle(true);
-        Step(1, KeyCode.C);
-        Step(2);
-        Assert.Equal(GameInfo.States.Game, GameInfo.State);
-        Assert.Contains(GameObject.Find("FolderSE").transform.Cast<Transform>(), t => t.name == "seNoSelect(Clone)");
     }
 
     [Fact]

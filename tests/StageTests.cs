@@ -140,6 +140,18 @@ public class StageTests
         Assert.Equal(1, SysData.GetNumAreaClear(0));
     }
 
+    // ---- 10 戦闘中のメニュー ----
+
+    [Fact]
+    public void Menu_IsRefusedWithASoundInBattle()
+    {
+        Save(0);
+        Run(START + TO_AREA1 + "RightArrow*60 C 10");
+        Assert.True(GameInfo.FlagBttle);
+        Assert.Equal(GameInfo.States.Game, GameInfo.State);
+        Assert.Contains(GameObject.Find("FolderSE").transform.Cast<Transform>(), t => t.name == "seNoSelect(Clone)");
+    }
+
     // ---- 14 ボス ----
 
     [Fact]
