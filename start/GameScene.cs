@@ -86,7 +86,7 @@ public static partial class Scenes
     // ---- 部品 ----
 
     // 当たりのある壁（Rigidbody2D なしの非トリガー）
-    static GameObject Wall(GameObject parent, string name, string tag, float x, float y, float w, float h)
+    internal static GameObject Wall(GameObject parent, string name, string tag, float x, float y, float w, float h)
     {
         GameObject go = Kit.Child(parent, name, typeof(BoxCollider2D));
         go.tag = tag;

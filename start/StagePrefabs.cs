@@ -11,7 +11,7 @@ public static class StagePrefabs
     //  B=背景（同期の親 BackB/BackC を子に） O=置物 Ob=背景Bと動く置物 W=壁 T=足場
     //  G0/G1/G2=ゲート左/中/右（n:バトル中は使えない） E=イベント・人物（話しかける範囲つき） E0=範囲なし
     //  N=敵 K=ボス（ObjBoss・ObjEvent つき） P=部品を並べただけのプレハブ、/子の名前:部品,… で子をつける
-    // 欄=値：p=近接攻撃 c=飛び道具 s=効果音 i=挿し絵 g=闘志の絵 a=絵 S=影の子 R=話しかける範囲の子 C=絵の子
+    // 欄=値：layer=層の名前 p=近接攻撃 c=飛び道具 s=効果音 i=挿し絵 g=闘志の絵 a=絵 S=影の子 R=話しかける範囲の子 C=絵の子
     //        ^名前=表の名前で組んだ子 名前=表のプレハブ それ以外は値（列挙・数・真偽）
     static readonly string[] Table = {
         "B back01_00 back01_01 back01_10 back01_20 back01_30 back02_00 back02_01 back02_02 back02_03 back02_04 back02_05",
@@ -37,40 +37,41 @@ public static class StagePrefabs
         "N enm_usa01 Usa01Ctrl ObjWDogCrg ObjWStep", "N enm_usa02 Usa02Ctrl ObjWDogCrg ObjWStep", "N enm_usa02B Usa02BCtrl ObjWStep",
         "N enm_usa05 Usa05Ctrl ObjENMSeek ObjWDogCrg ObjWStep", "N enm_usa06 Usa06Ctrl ObjENMSeek ObjWDogCrg ObjWStep",
         "N enm_kon01 Con01Ctrl ObjENMSeek ObjWDogCrg", "N enm_kon02 Con02Ctrl ObjENMSeek ObjWDogCrg", "N enm_dra02 Dra02Ctrl",
-        "N enm_obk01 Obk01Ctrl ObjWDogCrg", "N enm_obk02 Obk02Ctrl ObjWDogCrg flagMoveY=true gravityScale=0", "N enm_tya01 Tya01Ctrl", "N enm_yuw01 Ykw01Ctrl",
+        "N enm_obk01 Obk01Ctrl ObjWDogCrg", "N enm_obk02 Obk02Ctrl ObjWDogCrg flagMoveY=true gravityScale=0", "N enm_tya01 Tya01Ctrl gravityScale=6", "N enm_yuw01 Ykw01Ctrl",
         "N enm_pen01 Pen01Ctrl ObjWDogCrg", "N enm_pen04 Pen04Ctrl ObjWGrd", "N enm_smk01 Smk01Ctrl", "N enm_krg01 Crg01Ctrl",
         "N enm_ybg YbgCtrl ObjWDogCrg", "N enm_kit02 Kit02Ctrl ObjENMSeek ObjWDogCrg", "N enm_Ic01 IcCtrl ObjENMSeek ObjWDogCrg ObjWStep",
         "N enm_sik01 Sik01Ctrl", "N enm_sik02 Sik02Ctrl", "N enm_nc01 Nc01Ctrl ObjWDogCrg", "N enm_mag MagCtrl",
         "N enm_mmk01 Nc01Ctrl ObjWDogCrg",      // ミミック：src に専用の *Ctrl がない
         "N mjoE MjoECtrl ObjENMSeek ObjWDogCrg", "N mgrHdp MgrHdpCtrl", "N kbn KbnCtrl",
-        "N gndEye GndEyeCtrl", "N mgrWhl MgrWhlCtrl", "N magParts MagPartsCtrl",
+        "N gndEye GndEyeCtrl gravityScale=0", "N mgrWhl MgrWhlCtrl", "N magParts MagPartsCtrl",
         // ボス
         "K enm_dra01 Dra01Ctrl", "K enm_sz SZCtrl ObjWDogCrg", "K enm_sz02 SZ02Ctrl ObjWDogCrg", "K enm_Inu InuCtrl ObjWRol",
-        "K enm_gnd GndCtrl", "K enm_mgr MgrCtrl", "K enm_dp01 Dp01Ctrl ObjWDogCrg", "K enm_kit KitCtrl ObjWDogCrg",
+        "K enm_gnd GndCtrl gravityScale=0", "K enm_mgr MgrCtrl", "K enm_dp01 Dp01Ctrl ObjWDogCrg", "K enm_kit KitCtrl ObjWDogCrg",
         "K enm_spc SpcCtrl ObjWDogCrg", "K enm_mjo MjoCtrl ObjWDogCrg", "K enm_amn Amn2BCtrl ObjWDogCrg ObjWGrd", "K enm_dmk01 Dmk01Ctrl ObjWDogCrg",
         // イベント・人物
         "E obj_amn01 AmnCtrl MoveSelect=true", "E obj_amn02 AmnCtrl typeAmn=CloseUmb MoveSelect=true", "E obj_amn03 AmnCtrl typeAmn=Shark MoveSelect=true",
         "E obj_wnk01 WnkCtrl", "E obj_ydm03 Ydm03Ctrl", "E obj_kum01Ev Kum01EvCtrl", "E obj_kum02 Kum02Ctrl", "E obj_my01Ev MYEvCtrl",
-        "E obj_kon01Ev Con01EvCtrl", "E obj_kon02Ev Con02EvCtrl", "E obj_Usa01Ev Usa01EvCtrl", "E obj_Usa03Ev Usa03EvCtrl",
+        "E obj_kon01Ev Con01EvCtrl", "E0 obj_kon02Ev Con02EvCtrl", "E obj_Usa01Ev Usa01EvCtrl", "E obj_Usa03Ev Usa03EvCtrl",
         "E obj_Usa04Ev Usa04EvCtrl", "E obj_Usa04_2Ev Usa04EvCtrl FlagAppend=true", "E obj_Usa04bEv Usa04EvCtrl",
         "E obj_usa02Ev Usa02EvCtrl", "E obj_usa05Ev Usa05EvCtrl", "E obj_usa06Ev Usa06EvCtrl", "E obj_Gst01Ev Gst01Ctrl",
         "E obj_ttEv TTEvCtrl", "E obj_ktn01 Ktn01Ctrl", "E zGrass ZGrassCtrl BackActive=true", "E zGrass2 ZGrassCtrl BackActive=true", "E usaGrass UsaGrassCtrl BackActive=true",
         "E obj_obkPwe ObkPweEvCtrl", "E obj_ekin EkinEvCtrl", "E obj_oss OssCtrl", "E obj_oss02 Oss02Ctrl", "E obj_obk01Ev Obk01EvCtrl",
         "E obj_ykw01Ev Ykw01EvCtrl WaitingAnmCtrl", "E obj_gry01 GryCtrl", "E obj_nb NbCtrl", "E obj_tuno01 Tuno01Ctrl", "E obj_kdm KdmCtrl",
         "E pen01Ev Pen01EvCtrl", "E0 pen01EvN Pen01EvCtrl flagNoEvt=true", "E PenP01 Pen02EvCtrl", "E0 PenP01EvN Pen02EvCtrl flagNoEvt=true",
-        "E PenG01 Pen03EvCtrl", "E PenG01EvN Pen03EvCtrl", "E rgaEv RgaEvCtrl", "E smk01Ev Smk01EvCtrl", "E dmk01Ev Dmk01EvCtrl",
+        "E PenG01 Pen03EvCtrl", "E0 PenG01EvN Pen03EvCtrl", "E rgaEv RgaEvCtrl", "E smk01Ev Smk01EvCtrl", "E dmk01Ev Dmk01EvCtrl",
         "E obj_Nco NcoCtrl", "E obj_mdni MdniCtrl", "E obj_mmk01Ev Mmk01EvCtrl", "E obj_smr SmrCtrl", "E obj_zmk ZmkCtrl",
-        "E obj_sru SruCtrl", "E obj_inu02 Inu02Ctrl", "E obj_Ngo NgoCtrl", "E znb01 ZnbCtrl", "E bnd01 Bnd01Ctrl", "E bnd02 Bnd02Ctrl",
+        "E obj_sru SruCtrl", "E obj_inu02 Inu02Ctrl", "E obj_Ngo NgoCtrl", "E znb01 ZnbCtrl", "E bnd01 Bnd01Ctrl", "E0 bnd02 Bnd02Ctrl",
         "E obj_ido IDCtrl", "E obj_htm HtmCtrl", "E hoEv HoCtrl",
         "E0 obj_nek NekCtrl", "E0 obj_iOT IOTCtrl", "E0 enm_Ic01Ev ICEvCtrl", "E0 obj_kpa KpaCtrl", "E0 obj_ktg KtgCtrl", "E0 enm_spc02 Spc02Ctrl",
         // 仕掛け・部品
-        "P obj_kum01 ObjData Rigidbody2D CapsuleCollider2D Animator SpriteRenderer Kum01Ctrl /basePoint /efcKum01:EfcData,EfcPermCtrl,BoxCollider2D",
-        "P obj_kum01M ObjData Rigidbody2D CapsuleCollider2D Animator SpriteRenderer Kum01Ctrl flagMove=true /basePoint /efcKum01:EfcData,EfcPermCtrl,BoxCollider2D",
+        "P obj_kum01 ObjData Rigidbody2D CapsuleCollider2D Animator SpriteRenderer Kum01Ctrl layer=EnemyEfcOnly /basePoint /efcKum01:EfcData,EfcPermCtrl,BoxCollider2D",
+        "P obj_kum01M ObjData Rigidbody2D CapsuleCollider2D Animator SpriteRenderer Kum01Ctrl flagMove=true layer=EnemyEfcOnly /basePoint /efcKum01:EfcData,EfcPermCtrl,BoxCollider2D",
         "P obkPweFr ObjData ObjPLSeek Animator Rigidbody2D CapsuleCollider2D SpriteRenderer ObjWStdRun ObkPweFrCtrl",
-        "P iotChr ObjData SpriteRenderer IOTChrCtrl",
+        "P iotChr ObjData Animator SpriteRenderer IOTChrCtrl",
         "P mgrDiv Rigidbody2D SpriteRenderer MgrDivCtrl myEfc=^divEfc myEfcP=^divEfc goBody=C",
         "P divEfc SpriteRenderer BoxCollider2D EfcData EfcPermCtrl",
-        "P gndAtk01 Rigidbody2D BoxCollider2D SpriteRenderer ObjSetEfc GndAtk01Ctrl efcGo=p",
+        "P gndAtk01 Rigidbody2D BoxCollider2D SpriteRenderer ObjSetEfc GndAtk01Ctrl efcGo=efcGndAtk01",
+        "P efcGndAtk01 SpriteRenderer BoxCollider2D EfcData EfcPermCtrl isTrigger=true efcHit=a",  // 落ちる手の当たり（左右なし）
         "P bkSzSp SpriteRenderer bkSzSpCtrl",
         "P dpAura Animator SpriteRenderer DpAuraCtrl", "P fq Animator SpriteRenderer Amn2BFQCtrl", "P uiDanger UiDangerCtrl goDanger=C go1x1R=C",
     };
@@ -163,6 +164,7 @@ public static class StagePrefabs
             case 'O':
                 Add(go, "ObjData SpriteRenderer");
                 if (kind == "Ob") go.GetComponent<ObjData>().SyncBack = ObjData.SyncBacks.BackB;
+                if (name == "obj2BossGim") Scenes.Wall(go, "floor", NameTag.Ground, 0f, -3.15f, 40f, 0.6f);  // 床なしのボスエリア（2面）の足場
                 return go;
             case 'W':
             case 'T':
@@ -193,6 +195,7 @@ public static class StagePrefabs
                 string[] c = w[i].Substring(1).Split(':');
                 Add(Kit.Child(go, c[0]), c.Length > 1 ? c[1].Replace(',', ' ') : "");
             }
+            else if (w[i].StartsWith("layer=")) go.layer = LayerMask.NameToLayer(w[i].Substring(6));
             else if (w[i].Contains("=")) sets.Add(w[i]);
             else
             {
@@ -205,6 +208,12 @@ public static class StagePrefabs
         foreach (string s in sets) Set(go, s);
         ObjWDogCrg dog = go.GetComponent<ObjWDogCrg>();
         if (dog != null) dog.reflecter = player.GetComponent<ObjWDogCrg>().reflecter;
+        // 踏まれる敵：足元は原点の 0.8 下（踏まれた時の当たり ObjWStep.Init(0.72, -1.03) の下端が床のまま）
+        if (go.GetComponent<ObjWStep>() != null)
+        {
+            go.GetComponent<CapsuleCollider2D>().offset = new Vector2(0f, -0.8f);
+            go.transform.position += new Vector3(0f, 0.8f, 0f);
+        }
         return go;
     }
 
@@ -262,9 +271,8 @@ public static class StagePrefabs
         GameObject r = Kit.Child(go, name, typeof(EventRangeCtrl), typeof(BoxCollider2D));
         r.GetComponent<BoxCollider2D>().isTrigger = true;
         r.GetComponent<BoxCollider2D>().size = new Vector2(3f, 3f);
-        // 左右二つ持つものは重ならないように右と左へ
-        if (name.EndsWith("RangeR")) r.transform.localPosition = new Vector3(1.5f, 0f, 0f);
-        else if (name.EndsWith("RangeL")) r.transform.localPosition = new Vector3(-1.5f, 0f, 0f);
+        // 人物の足元に。左右二つ持つものは重ならないように右と左へ
+        r.transform.localPosition = new Vector3(name.EndsWith("RangeR") ? 1.5f : name.EndsWith("RangeL") ? -1.5f : 0f, 0f, 0f);
         EventRangeCtrl e = r.GetComponent<EventRangeCtrl>();
         e.Master = go;
         e.Guide = Scenes.Cached("Guide", () => Kit.Prefab("Guide", null, typeof(SpriteRenderer)));

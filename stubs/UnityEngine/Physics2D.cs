@@ -1,6 +1,6 @@
 // Unity エンジンの代役 (stand-in for the Unity engine): 2D physics, kept plain
 // 重力・速度で移動、剛体のない非トリガー（壁・床）で止まる、床の上は摩擦、箱の重なりでメッセージ。
-// 剛体どうしは押し合わない（メッセージのみ）。回転はしない。
+// 剛体どうし（非トリガー）は重なりの浅い向きへ半分ずつ押し戻す。回転はしない。
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 
@@ -72,7 +72,7 @@ namespace UnityEngine {
           if (ReferenceEquals(ra, rb)) continue;  // 両方剛体なし、または同じ剛体
           if (!Meet(cols[i].gameObject.layer, cols[j].gameObject.layer)) continue;
           bool trg = cols[i].isTrigger || cols[j].isTrigger;
-          float skin = (trg || (ra != null && rb != null)) ? 0f : SKIN;
+          float skin = trg ? 0f : SKIN;
           Box A = boxes[i], B = boxes[j];
           if (!(A.x0 < B.x1 + skin && B.x0 < A.x1 + skin && A.y0 < B.y1 + skin && B.y0 < A.y1 + skin)) continue;
           Pair p = new Pair { a = cols[i], b = cols[j] };
@@ -86,6 +86,9 @@ namespace UnityEngine {
       }
       Dictionary<Pair, Contact> ended = contacts;
       contacts = now;
+      foreach (Contact ct in now.Values) {
+        if (!ct.trg && ct.ra != null && ct.rb != null) Separate(ct, solids, solidBoxes);
+      }
 
       foreach (Contact ct in ended.Values) {
         if (ct.trg) SendPair(ct, "OnTriggerExit2D");
@@ -117,6 +120,14 @@ namespace UnityEngine {
       for (int i = 0; has && i < solidCols.Count; i++) {
         if (Meet(rb.gameObject.layer, solidCols[i].gameObject.layer)) solids.Add(solidBoxes[i]);
       }
+      // 壁・床にめり込んでいれば浅い向きへ押し出す（床を上げたエリアに置かれた時など）
+      foreach (Box s in solids) {
+        float ox = System.Math.Min(me.x1 - s.x0, s.x1 - me.x0), oy = System.Math.Min(me.y1 - s.y0, s.y1 - me.y0);
+        if (ox <= SKIN || oy <= SKIN) continue;
+        float px = ox < oy ? (me.x0 + me.x1 < s.x0 + s.x1 ? -ox : ox) : 0f, py = ox < oy ? 0f : (me.y0 + me.y1 < s.y0 + s.y1 ? -oy : oy);
+        me.x0 += px; me.x1 += px; me.y0 += py; me.y1 += py;
+        rb.transform.position = rb.transform.position + new Vector3(px, py, 0f);
+      }
 
       Vector2 v = rb.velocity;
       bool ground = false;
@@ -147,6 +158,40 @@ namespace UnityEngine {
       }
       rb.velocity = v;
       rb.transform.position = rb.transform.position + new Vector3(dx, dy, 0f);
+    }
+
+    // 剛体どうしの重なり：浅い軸で半分ずつ（壁・床で止まった分は相手が）押し戻し、上に載った側の落下を止める
+    static void Separate(Contact ct, List<Collider2D> solidCols, List<Box> solidBoxes) {
+      Box A = ct.a.Box, B = ct.b.Box;
+      float ox = System.Math.Min(A.x1, B.x1) - System.Math.Max(A.x0, B.x0);
+      float oy = System.Math.Min(A.y1, B.y1) - System.Math.Max(A.y0, B.y0);
+      if (ox <= 0f || oy <= 0f) return;
+      bool alongX = ox <= oy;
+      float d = alongX ? ox : oy;
+      float dir = alongX ? (A.x0 + A.x1 < B.x0 + B.x1 ? -1f : 1f) : (A.y0 + A.y1 < B.y0 + B.y1 ? -1f : 1f);  // A の押される向き
+      float da = Push(ct.ra, A, dir * d * 0.5f, alongX, solidCols, solidBoxes);
+      float db = Push(ct.rb, B, -dir * (d - System.Math.Abs(da)), alongX, solidCols, solidBoxes);
+      if (alongX) { A.x0 += da; A.x1 += da; } else { A.y0 += da; A.y1 += da; }
+      if (System.Math.Abs(da) + System.Math.Abs(db) < d)
+        Push(ct.ra, A, dir * (d - System.Math.Abs(da) - System.Math.Abs(db)), alongX, solidCols, solidBoxes);
+      Rigidbody2D upper = dir > 0f ? ct.ra : ct.rb;
+      if (!alongX && upper.velocity.y < 0f) upper.velocity = new Vector2(upper.velocity.x, 0f);
+    }
+
+    // 剛体を軸に沿って d 動かす（拘束された軸は動かず、壁・床の手前で止まる）。動いた量を返す
+    static float Push(Rigidbody2D rb, Box me, float d, bool alongX, List<Collider2D> solidCols, List<Box> solidBoxes) {
+      if ((rb.constraints & (alongX ? RigidbodyConstraints2D.FreezePositionX : RigidbodyConstraints2D.FreezePositionY)) != 0) return 0f;
+      for (int i = 0; i < solidCols.Count; i++) {
+        if (!Meet(rb.gameObject.layer, solidCols[i].gameObject.layer)) continue;
+        Box s = solidBoxes[i];
+        float a0 = alongX ? me.x0 : me.y0, a1 = alongX ? me.x1 : me.y1, s0 = alongX ? s.x0 : s.y0, s1 = alongX ? s.x1 : s.y1;
+        float b0 = alongX ? me.y0 : me.x0, b1 = alongX ? me.y1 : me.x1, t0 = alongX ? s.y0 : s.x0, t1 = alongX ? s.y1 : s.x1;
+        if (b0 >= t1 - SKIN || b1 <= t0 + SKIN) continue;
+        if (d > 0f && a1 <= s0 + SKIN) d = System.Math.Min(d, System.Math.Max(0f, s0 - a1));
+        else if (d < 0f && a0 >= s1 - SKIN) d = System.Math.Max(d, System.Math.Min(0f, s1 - a0));
+      }
+      rb.transform.position = rb.transform.position + (alongX ? new Vector3(d, 0f, 0f) : new Vector3(0f, d, 0f));
+      return d;
     }
 
     // 両側へ：コライダーのオブジェクトと、剛体が別のオブジェクトならそちらにも
