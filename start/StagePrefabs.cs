@@ -46,7 +46,7 @@ public static class StagePrefabs
         "N gndEye GndEyeCtrl gravityScale=0", "N mgrWhl MgrWhlCtrl", "N magParts MagPartsCtrl",
         // ボス
         "K enm_dra01 Dra01Ctrl", "K enm_sz SZCtrl ObjWDogCrg", "K enm_sz02 SZ02Ctrl ObjWDogCrg", "K enm_Inu InuCtrl ObjWRol",
-        "K enm_gnd GndCtrl gravityScale=0", "K enm_mgr MgrCtrl", "K enm_dp01 Dp01Ctrl ObjWDogCrg", "K enm_kit KitCtrl ObjWDogCrg",
+        "K enm_gnd GndCtrl gravityScale=0", "K enm_mgr MgrCtrl gravityScale=0 isTrigger=true", "K enm_dp01 Dp01Ctrl ObjWDogCrg", "K enm_kit KitCtrl ObjWDogCrg",  // マネージャーは壁の向こうまで走り抜ける
         "K enm_spc SpcCtrl ObjWDogCrg", "K enm_mjo MjoCtrl ObjWDogCrg", "K enm_amn Amn2BCtrl ObjWDogCrg ObjWGrd", "K enm_dmk01 Dmk01Ctrl ObjWDogCrg",
         // イベント・人物
         "E obj_amn01 AmnCtrl MoveSelect=true", "E obj_amn02 AmnCtrl typeAmn=CloseUmb MoveSelect=true", "E obj_amn03 AmnCtrl typeAmn=Shark MoveSelect=true",
@@ -68,12 +68,12 @@ public static class StagePrefabs
         "P obj_kum01M ObjData Rigidbody2D CapsuleCollider2D Animator SpriteRenderer Kum01Ctrl flagMove=true layer=EnemyEfcOnly /basePoint /efcKum01:EfcData,EfcPermCtrl,BoxCollider2D",
         "P obkPweFr ObjData ObjPLSeek Animator Rigidbody2D CapsuleCollider2D SpriteRenderer ObjWStdRun ObkPweFrCtrl",
         "P iotChr ObjData Animator SpriteRenderer IOTChrCtrl",
-        "P mgrDiv Rigidbody2D SpriteRenderer MgrDivCtrl myEfc=^divEfc myEfcP=^divEfc goBody=C",
+        "P mgrDiv Rigidbody2D SpriteRenderer MgrDivCtrl myEfc=^divEfc goBody=C",  // 敵にも当たる myEfcP は flagHITEmn の時だけ（使う所なし）
         "P divEfc SpriteRenderer BoxCollider2D EfcData EfcPermCtrl",
         "P gndAtk01 Rigidbody2D BoxCollider2D SpriteRenderer ObjSetEfc GndAtk01Ctrl efcGo=efcGndAtk01",
         "P efcGndAtk01 SpriteRenderer BoxCollider2D EfcData EfcPermCtrl isTrigger=true efcHit=a",  // 落ちる手の当たり（左右なし）
         "P bkSzSp SpriteRenderer bkSzSpCtrl",
-        "P dpAura Animator SpriteRenderer DpAuraCtrl", "P fq Animator SpriteRenderer Amn2BFQCtrl", "P uiDanger UiDangerCtrl goDanger=C go1x1R=C",
+        "P dpAura Animator SpriteRenderer DpAuraCtrl", "P fq Animator SpriteRenderer Amn2BFQCtrl", "P mgrHire Animator SpriteRenderer", "P uiDanger UiDangerCtrl goDanger=C go1x1R=C",
     };
 
     // *Ctrl ごとのプレハブ欄
@@ -91,7 +91,7 @@ public static class StagePrefabs
         { "GndCtrl", "eyeR=^gndEye eyeL=^gndEye efcInuBone=c efcGndAtk01=gndAtk01 efcGndAtk01s=gndAtk01 pictGndAtk02=i pictGain01=g enm_tya01=enm_tya01" },
         { "GndEyeCtrl", "FlagLeftEye=false" },
         { "Pen01Ctrl", "sdw=S efcPen0101=p efcFB01=c efcBeam01=p efcGain01R=g" }, { "Pen04Ctrl", "sdw=S efcPen0401=p efcGain01R=g" },
-        { "MgrCtrl", "goYazirusi=a seExp2=s whl1=^mgrWhl whl2=^mgrWhl whl3=^mgrWhl efcMgrAtk01=p efcMgrTail=p efcMgrHire=p goMgrDiv=mgrDiv goMgrHire=C enm_hdp=mgrHdp enm_kbn=kbn uiDangerA=^uiDanger uiDangerB=^uiDanger uiDangerC=^uiDanger" },
+        { "MgrCtrl", "goYazirusi=a seExp2=s whl1=^mgrWhl whl2=^mgrWhl whl3=^mgrWhl efcMgrAtk01=p efcMgrTail=p efcMgrHire=p goMgrDiv=mgrDiv goMgrHire=^mgrHire enm_hdp=mgrHdp enm_kbn=kbn uiDangerA=^uiDanger uiDangerB=^uiDanger uiDangerC=^uiDanger" },
         { "MgrHdpCtrl", "efcOrg=c pictGain02=g" },
         { "Smk01Ctrl", "sdw=S efcSmkAtk01=p efcSmkAtk02=p seHammar=s pictGain02=g" }, { "Crg01Ctrl", "sdw=S efcKrgAtk1=p efcKrgSks=p seSwing2=s" },
         { "Dp01Ctrl", "sdw=S evRangeR=R evRangeL=R goAura=^dpAura efcIce_E=p efcIceBig_E=p efcIceBig2_E=p efcIce02_E=p efcIce02Big_E=p efcTrr=c efcTyk=c efcTyk2=c efcTykSP=c efcKick=p efcDpBD=p efcSzEPS=p efcEctPls_E=p efcAura1=p efcAura2=p pictGain01=g pictGain01R=g pictGain02=g seSwing1=s seSwing2=s seIceberg=s" },
@@ -113,6 +113,16 @@ public static class StagePrefabs
         { "Usa03EvCtrl", "evRange=R" }, { "Obk01EvCtrl", "uiOsorosi=a" }, { "Ykw01EvCtrl", "goKnk=C goSdw=S" }, { "NbCtrl", "EvRange=R" },
         { "KdmCtrl", "goEvR=R goKk=C" }, { "Pen01EvCtrl", "mySdw=S" }, { "RgaEvCtrl", "EvRangeR=R EvRangeL=R" },
         { "Smk01EvCtrl", "sdw=S" }, { "Dmk01EvCtrl", "sdw=S" },
+    };
+
+    // 床を消すエリア（offGnd：3面の 03・06、5面の 03・04・06）の足場：名前 → 既定の y, 幅（推測）
+    // 既定の y に置くと上面が床と同じ -2.85。y を指定された所はその分だけ高く・低く、並びの切れ目は穴
+    static readonly Dictionary<string, float[]> Floes = new Dictionary<string, float[]> {
+        { "bkObj03_0201", new[] { -0.65f, 4.65f } },  // 既定 y は床のあるエリア 01・02 が書く -0.65、幅は続けて並べる間隔 4.65
+        { "bkObj03_0601", new[] { 0f, 2.9f } },       // 06 で 0201 の切れ目（18.78～21.68）の真ん中 20.23 に置かれる：その幅の橋
+        { "bkObj05_0402", new[] { 0f, 8f } },         // 続けて並べる間隔 7（05 の 0402ns）より少し広く：04 で端の 26.8 に置かれる敵が載る
+        { "bkObj05_0403", new[] { 0f, 8f } },         // 0402 と並べて置かれる同じ幅の板
+        { "bkObj05_0401", new[] { -2f, 2f } },        // 飛び石：y -2 前後（03）で床の高さ、-4.95（04）は一段下。幅は推測
     };
 
     static Dictionary<string, string> specs;
@@ -165,6 +175,11 @@ public static class StagePrefabs
                 Add(go, "ObjData SpriteRenderer");
                 if (kind == "Ob") go.GetComponent<ObjData>().SyncBack = ObjData.SyncBacks.BackB;
                 if (name == "obj2BossGim") Scenes.Wall(go, "floor", NameTag.Ground, 0f, -3.15f, 40f, 0.6f);  // 床なしのボスエリア（2面）の足場
+                if (Floes.TryGetValue(name, out float[] fl))
+                {
+                    go.transform.position = new Vector3(0f, fl[0], 0f);
+                    Scenes.Wall(go, "floor", NameTag.Ground, 0f, -3.15f, fl[1], 0.6f);
+                }
                 return go;
             case 'W':
             case 'T':
@@ -271,8 +286,9 @@ public static class StagePrefabs
         GameObject r = Kit.Child(go, name, typeof(EventRangeCtrl), typeof(BoxCollider2D));
         r.GetComponent<BoxCollider2D>().isTrigger = true;
         r.GetComponent<BoxCollider2D>().size = new Vector2(3f, 3f);
-        // 人物の足元に。左右二つ持つものは重ならないように右と左へ
-        r.transform.localPosition = new Vector3(name.EndsWith("RangeR") ? 1.5f : name.EndsWith("RangeL") ? -1.5f : 0f, 0f, 0f);
+        // 人物の足元に。左右二つ持つものは重ならないように右と左へ（当たりのずれなので、左を向いて反転した人物では左右が入れ替わる）
+        r.transform.localPosition = Vector3.zero;
+        r.GetComponent<BoxCollider2D>().offset = new Vector2(name.EndsWith("RangeR") ? 1.5f : name.EndsWith("RangeL") ? -1.5f : 0f, 0f);
         EventRangeCtrl e = r.GetComponent<EventRangeCtrl>();
         e.Master = go;
         e.Guide = Scenes.Cached("Guide", () => Kit.Prefab("Guide", null, typeof(SpriteRenderer)));

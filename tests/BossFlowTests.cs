@@ -18,7 +18,7 @@ public class BossFlowTests
     }
 
     // 用意したセーブ（チュートリアル済み）でゲームシーンを読み、ステージ stage のエリア area へ移る
-    GameObject StartArea(int stage, int area)
+    GameObject StartArea(int stage, int area, Action save = null)
     {
         Application.dataPath = dir;
         Application.version = "1.0.0";
@@ -26,6 +26,7 @@ public class BossFlowTests
         ctrl.Init();
         ctrl.LoadData(0);
         EventListSt01.SetSaveValScLocal(0, (int)EventListSt01.EnScenarioA00.Amn, 1);
+        save?.Invoke();
         ctrl.SaveData();
         Engine.Reset();
         Scenes.SetLayers();
@@ -69,6 +70,8 @@ public class BossFlowTests
                 Steps(1, f % 20 == 0 ? KeyCode.LeftArrow : f % 20 == 10 ? KeyCode.Z : KeyCode.None);
             else if (GameInfo.State == GameInfo.States.Game && Mathf.Abs(dx) > 0.3f)
                 Steps(1, dx > 0f ? KeyCode.RightArrow : KeyCode.LeftArrow);
+            else if (f % 30 == 15 && (boss.transform.position.x > Player().transform.position.x) == Player().GetComponent<ObjData>().FlagLeft)
+                Steps(1, Player().GetComponent<ObjData>().FlagLeft ? KeyCode.RightArrow : KeyCode.LeftArrow);   // ボスの方を向く
             else
                 Steps(1, f % 30 == 0 ? KeyCode.UpArrow : KeyCode.None);
         }
@@ -150,6 +153,86 @@ public class BossFlowTests
         Assert.True(boss.FlagBattleMode);
         Steps(200);
         Assert.Contains(Engine.FindAll<IOTChrCtrl>(), c => c.gameObject.activeInHierarchy);
+        Assert.DoesNotContain("[Exception]", log.ToString());
+    }
+
+    // 戦闘開始時は演出レイヤーで攻撃が当たらない。すぐそばにいても（壁際でなければ）転がって通常レイヤーに戻り、Z が効く
+    [Fact]
+    public void Inu_RollsAwayFromThePlayerUpClose_ThenZHurtsIt()
+    {
+        StartArea(1, 4);
+        InuCtrl inu = Engine.FindAll<InuCtrl>().Single();
+        ObjBoss boss = inu.GetComponent<ObjBoss>();
+        EnemyCtrl ec = inu.GetComponent<EnemyCtrl>();
+        Option.GemeModes mode = Option.GemeMode;
+        Option.GemeMode = Option.GemeModes.Immortal;   // 負けて戻らないように
+        try
+        {
+            TalkUntilBattle(boss, inu.transform.position.x - 1.2f);
+            Assert.Equal(NameLyr.Picture, inu.gameObject.layer);
+            for (int f = 0; f < 1800 && ec.Hp >= ec.HpMax; f++)
+            {
+                float dx = inu.transform.position.x - Player().transform.position.x;
+                KeyCode toward = dx > 0f ? KeyCode.RightArrow : KeyCode.LeftArrow;
+                Steps(1, Mathf.Abs(dx) > 1.2f || f % 10 == 5 ? toward : f % 10 == 0 ? KeyCode.Z : KeyCode.None);
+            }
+            Assert.True(ec.Hp < ec.HpMax);
+        }
+        finally
+        {
+            Option.GemeMode = mode;
+        }
+    }
+
+    // けだまが出たあと：左を向いて置かれたダンメモ（右の話しかける範囲は反転して前に来る）に前から話すとサメバトル。呼んだサメでも例外なし
+    [Fact]
+    public void Dmk01_AfterKdmAppears_TalkFromTheFrontStartsTheSharkBattle()
+    {
+        StartArea(4, 16, () => EventListAll.SetSaveValScLocal(GameInfo.SNum.Stage4, 1, (int)EventListSt04.EnScenarioA01.Kdm, 3));
+        Dmk01Ctrl dmk = Engine.FindAll<Dmk01Ctrl>().Single();
+        ObjBoss boss = dmk.GetComponent<ObjBoss>();
+        TalkUntilBattle(boss, dmk.transform.position.x - 1.2f);
+        Assert.True(boss.FlagBattleMode);
+        Steps(300);
+        Assert.Contains(Engine.FindAll<MgrDivCtrl>(), d => d != null);
+        Assert.DoesNotContain("[Exception]", log.ToString());
+    }
+
+    // ペンギン会議：話しかけると呼ばれたサメ（マネージャー）と戦う。本体は壁の向こうまで走り抜け、当たるのは車輪。倒すと勝ちが残る
+    [Fact]
+    public void Mgr_SummonedByThePenguinMeeting_RunsPastTheWalls_IsBeatenThroughItsWheels()
+    {
+        // 一度だけ入るソケット（サメのプレハブ）は前のテストのエンジンのものなので、このシーンで入れ直させる
+        typeof(EventListSt04).GetField("flagSetSocket", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
+        GameObject gc = StartArea(3, 5, () => EventListAll.SetSaveValScLocal(GameInfo.SNum.Stage4, 5, (int)EventListSt04.EnScenarioA05.PenG01, 0));
+        for (int f = 0; f < 1500 && !Engine.FindAll<ObjBoss>().Any(b => b.FlagBattleMode); f++)
+        {
+            float dx = 1.5f - Player().transform.position.x;
+            Steps(1, GameInfo.State == GameInfo.States.Game && Mathf.Abs(dx) > 0.3f ? (dx > 0f ? KeyCode.RightArrow : KeyCode.LeftArrow) : f % 30 == 0 ? KeyCode.UpArrow : KeyCode.None);
+        }
+        MgrCtrl mgr = Engine.FindAll<MgrCtrl>().Single();
+        ObjBoss boss = mgr.GetComponent<ObjBoss>();
+        Assert.True(boss.FlagBattleMode);
+        float maxX = 0f;
+        for (int f = 0; f < 600; f++)
+        {
+            Steps(1);
+            maxX = Math.Max(maxX, mgr.transform.position.x);
+        }
+        Assert.True(maxX > World.AreaRangeMax + World.SIZE_HALFMAP + 1.5f);   // 右の壁の向こう
+        Assert.Equal(BossBarCtrl.Works.nomal, gc.GetComponent<GameProc>().GetBossBarCtrl().WorkNow);
+
+        for (int i = 0; i < 10 && mgr != null; i++)
+        {
+            GameObject[] hs = { Hit(mgr.whl1.transform.position, 40f), Hit(mgr.whl2.transform.position, 40f), Hit(mgr.whl3.transform.position, 40f) };
+            Steps(2);
+            foreach (GameObject h in hs) UnityEngine.Object.Destroy(h);
+            Steps(18);
+        }
+        Assert.True(mgr == null);
+        Assert.False(boss.FlagBattleMode);
+        Steps(300);
+        Assert.Equal(Pen03EvCtrl.EVTVAL_WIN_MGR, EventListSt04.GetSaveValSc(EventListSt04.EnScenarioA05.PenG01));
         Assert.DoesNotContain("[Exception]", log.ToString());
     }
 }

@@ -105,9 +105,11 @@ namespace UnityEngine {
     static void MoveBody(Rigidbody2D rb, List<Collider2D> solidCols, List<Box> solidBoxes, float dt) {
       bool has = false;
       Box me = new Box();
+      float step = 0f;   // カプセルは下の丸みで低い段に乗り上げる（半径の 3/4 まで：走る力が重力に勝つ角度の目安）
       foreach (Component k in rb.gameObject.components) {
         if (!(k is Collider2D c) || c.destroyed || !c.enabled || c.isTrigger) continue;
         Box b = c.Box;
+        if (c is CapsuleCollider2D cc) step = System.Math.Max(step, System.Math.Min(cc.size.x, cc.size.y) * 0.375f);
         if (has) {
           me = new Box { x0 = System.Math.Min(me.x0, b.x0), y0 = System.Math.Min(me.y0, b.y0),
                          x1 = System.Math.Max(me.x1, b.x1), y1 = System.Math.Max(me.y1, b.y1) };
@@ -145,11 +147,16 @@ namespace UnityEngine {
 
       float dx = v.x * dt;
       foreach (Box s in solids) {
-        if (me.y0 >= s.y1 - SKIN || me.y1 <= s.y0 + SKIN) continue;
+        if (me.y0 >= s.y1 - SKIN || me.y1 <= s.y0 + SKIN || s.y1 - me.y0 <= step) continue;
         if (dx > 0f && me.x1 <= s.x0 + SKIN && me.x1 + dx > s.x0) { dx = s.x0 - me.x1; v.x = 0f; }
         else if (dx < 0f && me.x0 >= s.x1 - SKIN && me.x0 + dx < s.x1) { dx = s.x1 - me.x0; v.x = 0f; }
       }
       me.x0 += dx; me.x1 += dx;
+      float lift = 0f;
+      foreach (Box s in solids) {
+        if (me.x0 < s.x1 - SKIN && s.x0 + SKIN < me.x1 && s.y1 - me.y0 > SKIN && s.y1 - me.y0 <= step) lift = System.Math.Max(lift, s.y1 - me.y0);
+      }
+      if (lift > 0f) { me.y0 += lift; me.y1 += lift; if (v.y < 0f) v.y = 0f; }
       float dy = v.y * dt;
       foreach (Box s in solids) {
         if (me.x0 >= s.x1 - SKIN || me.x1 <= s.x0 + SKIN) continue;
@@ -157,7 +164,7 @@ namespace UnityEngine {
         else if (dy < 0f && me.y0 >= s.y1 - SKIN && me.y0 + dy < s.y1) { dy = s.y1 - me.y0; v.y = 0f; }
       }
       rb.velocity = v;
-      rb.transform.position = rb.transform.position + new Vector3(dx, dy, 0f);
+      rb.transform.position = rb.transform.position + new Vector3(dx, lift + dy, 0f);
     }
 
     // 剛体どうしの重なり：浅い軸で半分ずつ（壁・床で止まった分は相手が）押し戻し、上に載った側の落下を止める

@@ -39,10 +39,10 @@ public class ObjPLSeek : MonoBehaviour
         return diffX * objData.FlagLR >= 0f;
     }
 
-    //壁際に近いか
+    //壁際に近いか（壁は画面の端 -SIZE_HALFMAP と AreaRangeMax+SIZE_HALFMAP、その1/4画面以内）
     public bool CheckCTW(float x)
     {
-        return x < World.SIZE_HALFMAP || x > World.AreaRangeMax - World.SIZE_HALFMAP;
+        return x < -World.SIZE_HALFMAP / 2f || x > World.AreaRangeMax + World.SIZE_HALFMAP / 2f;
     }
 
     //カメラが追える範囲の外に出ているか
