@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 // 土台（ObjData / BasePECtrl / ObjPLSeek / ObjENMSeek）を PlayerCtrl・EnemyCtrl・敵 AI を通して確かめる
 public class ActorTests
@@ -11,7 +12,7 @@ public class ActorTests
     // 床・カメラ・GameController・エリア・プレイヤー（SYCtrl.Start と同じく PlayerCtrl.Init）
     static PlayerCtrl Scene(float plX, PlayerCtrl.DRCheckChainOut dr = null)
     {
-        Engine.Reset();
+        Reset();
         GameInfo.ClearStatics();
         GameInfo.StatePL = GameInfo.StatesPL.Normal;
         GameInfo.FlagGroundOff = false;
@@ -81,11 +82,6 @@ public class ActorTests
         return go;
     }
 
-    static void Frames(int n)
-    {
-        for (int i = 0; i < n; i++) Engine.Step();
-    }
-
     [Fact]
     public void UsaFindsPlayerBehindTurnsAndAttacks()
     {
@@ -94,7 +90,7 @@ public class ActorTests
         ObjData od = ec.GetComponent<ObjData>();
         Assert.Equal(ObjData.FLAG_RIGHT, od.FlagLR);
         Assert.Equal(1f, ec.transform.localScale.x);
-        for (int i = 0; i < 30 && ec.State != BasePECtrl.States.Attck; i++) Frames(1);
+        for (int i = 0; i < 30 && ec.State != BasePECtrl.States.Attck; i++) Step(1);
         Assert.True(ec.FlagFindPL);
         Assert.True(od.FlagLeft);
         Assert.Equal(ObjData.FLAG_LEFT, od.FlagLR);
@@ -109,7 +105,7 @@ public class ActorTests
     {
         Scene(plX);
         EnemyCtrl ec = Enemy(5f, true, EnEnm.ChTypes.NAT, typeof(ObjWStep), typeof(Usa01Ctrl));
-        Frames(30);
+        Step(30);
         Assert.False(ec.FlagFindPL);
         Assert.True(ec.GetComponent<ObjData>().FlagLeft);
         Assert.Equal(BasePECtrl.States.Normal, ec.State);
@@ -120,21 +116,21 @@ public class ActorTests
     {
         PlayerCtrl pc = Scene(-6f);
         EnemyCtrl ec = Enemy(5f, true, EnEnm.ChTypes.NAT, typeof(ObjWStep), typeof(Usa01Ctrl));
-        Frames(2);
+        Step(2);
         float hp0 = ec.Hp;
         GameObject atk = PlayerAtk(pc, ec.transform.position);
-        Frames(10);
+        Step(10);
         float hp1 = ec.Hp;
         Assert.True(hp1 < hp0);
         // 同じ攻撃が離れてまた重なっても当たらない
         atk.transform.position = new Vector3(-15f, Y, 0f);
-        Frames(2);
+        Step(2);
         atk.transform.position = ec.transform.position;
-        Frames(5);
+        Step(5);
         Assert.Equal(hp1, ec.Hp);
         // 次の攻撃は当たる
         PlayerAtk(pc, ec.transform.position);
-        Frames(5);
+        Step(5);
         Assert.True(ec.Hp < hp1);
     }
 
@@ -143,12 +139,12 @@ public class ActorTests
     {
         int calls = 0;
         PlayerCtrl pc = Scene(0f, f => calls++);
-        Frames(2);
+        Step(2);
         pc.transform.position = new Vector3(30f, Y, 0f);   // 床の外へ
-        Frames(30);
+        Step(30);
         Assert.Equal(0, calls);
         Assert.True(pc.transform.position.y < Y - 1f);
-        Frames(60);
+        Step(60);
         Assert.Equal(1, calls);
         Assert.Equal(0f, pc.transform.position.x);
         Assert.True(pc.transform.position.y > World.POS_DLINE_Y);
@@ -160,12 +156,12 @@ public class ActorTests
     public void InvincibleEndKeepsPassLayerSetMeanwhile()
     {
         PlayerCtrl pc = Scene(0f);
-        Frames(2);
+        Step(2);
         pc.transform.position = new Vector3(30f, Y, 0f);
-        Frames(90);
+        Step(90);
         Assert.Equal(NameLyr.PlayerInv, pc.gameObject.layer);
         pc.gameObject.layer = NameLyr.PlayerPass;   // 回避などがすり抜けにした
-        Frames(60);
+        Step(60);
         Assert.Equal(NameLyr.PlayerPass, pc.gameObject.layer);
         Assert.Equal(GameInfo.StatesPL.Normal, GameInfo.StatePL);
     }
@@ -179,7 +175,7 @@ public class ActorTests
         EnemyCtrl con = Enemy(0f, false, EnEnm.ChTypes.COW, typeof(ObjENMSeek), typeof(Con01Ctrl));
         if (enemyNear)
             Enemy(3f, false, EnEnm.ChTypes.NAT);
-        Frames(20);
+        Step(20);
         Assert.False(con.FlagFindPL);
         Assert.Equal(enemyNear, con.GetComponent<ObjData>().FlagLeft);
     }

@@ -1,50 +1,29 @@
-using System;
 using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
+using static Play;
 
 // ボス戦：ObjBoss・BossBarCtrl・EnemyCtrl とボス（ユキドラゴン Dra01Ctrl）、カメラの揺れ、BGM と天候
 public class BossTests
 {
-    static void Steps(int n)
-    {
-        for (int i = 0; i < n; i++) Engine.Step();
-    }
-
     // 新しいセーブでゲームシーンを読み、ステージ1のエリアへ移る（5：ユキドラゴン）
     static GameObject StartArea(int area, int saveDra)
     {
-        Engine.Reset();
-        string dir = Path.Combine(Path.GetTempPath(), "bosstests-" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(dir);
-        Application.dataPath = dir;
+        Reset();
+        Directory.CreateDirectory(Dir);
+        Application.dataPath = Dir;
         Application.version = "1.0.0";
         Scenes.SetLayers();
         Scenes.Register();
         SceneManager.LoadScene("GameScene");
-        Steps(10);
+        Step(10);
         EventListSt01.SetSaveValScLocal(5, (int)EventListSt01.EnScenarioA05.Yukidora, saveDra);
         GameObject gc = GameObject.FindGameObjectWithTag(NameTag.GameController);
         gc.GetComponent<GCAreaProc>().ChangeArea(new GCAreaProc.DestData(area));
-        Steps(60);
+        Step(60);
         return gc;
-    }
-
-    // プレイヤーの攻撃エフェクト（pEfc）を当てる
-    static GameObject Hit(Vector3 at, float damage)
-    {
-        GameObject efc = new GameObject("efcTest");
-        efc.tag = NameTag.pEfc;
-        efc.layer = NameLyr.AttckP;
-        efc.transform.position = at;
-        efc.AddComponent<BoxCollider2D>().isTrigger = true;
-        EfcData data = efc.AddComponent<EfcData>();
-        data.InitData(new EfcData.EfcInfo(EfcData.attribute.slash, ObjShake.Impacts.high, Vector2.zero, damage, EfcData.StopPwrs.light, false),
-            GameObject.FindGameObjectWithTag(NameTag.Player));
-        data.SetSNum(++ObjWAtk.SEfcSNumIndex);
-        return efc;
     }
 
     [Fact]
@@ -59,11 +38,11 @@ public class BossTests
         ObjBoss boss = dra.GetComponent<ObjBoss>();
         EnemyCtrl ec = dra.GetComponent<EnemyCtrl>();
         BossBarCtrl bar = gc.GetComponent<GameProc>().GetBossBarCtrl();
-        GameObject player = GameObject.FindGameObjectWithTag(NameTag.Player);
+        GameObject player = Player();
 
         // 話しかけた時と同じ：シナリオ（BGM 変更 → ボス戦準備）。プレイヤーはまだ遠い
         dra.GetComponent<ObjEvent>().StartScEv();
-        Steps(10);
+        Step(10);
         Assert.Equal(BGMPlayerCtrl.Bgms.WELCOMEB4CK, bgm.BgmNow);
         Assert.True(GameInfo.FlagBttle);
         Assert.False(boss.FlagBattleMode);
@@ -71,16 +50,16 @@ public class BossTests
 
         // 近づくと戦闘開始：バーが回って出て、イベント範囲は消える
         player.transform.position = new Vector3(dra.transform.position.x - 2f, player.transform.position.y, 0f);
-        Steps(2);
+        Step(2);
         Assert.True(boss.FlagBattleMode);
         Assert.True(bar.gameObject.activeSelf);
         Assert.Equal(BossBarCtrl.Works.roll, bar.WorkNow);
         Assert.True(dra.evRange == null);
-        Steps(70);
+        Step(70);
         Assert.Equal(BossBarCtrl.Works.nomal, bar.WorkNow);
         Assert.True(bar.BossBar1.activeSelf);
         float count1 = boss.GetBossBarCount();
-        Steps(30);
+        Step(30);
         float count2 = boss.GetBossBarCount();
         Assert.True(count1 < BossBarCtrl.TIME_BATTLE && count2 < count1 - 0.9f, count1 + " " + count2);   // 青は2倍速
 
@@ -88,28 +67,28 @@ public class BossTests
         Transform cam = Camera.main.transform;
         CmrCtrl cmr = cam.GetComponent<CmrCtrl>();
         GameObject efc = Hit(dra.transform.position, 100f);
-        Steps(2);
+        Step(2);
         UnityEngine.Object.Destroy(efc);
         Assert.True(ec.Hp < ec.HpMax && ec.Hp > 0f, ec.Hp.ToString());
         Assert.NotEqual(new Vector3(cmr.GetLockPLPosX(), 0f, cam.position.z), cam.position);
-        Steps(30);
+        Step(30);
         Assert.Equal(new Vector3(cmr.GetLockPLPosX(), 0f, cam.position.z), cam.position);
         Assert.True(bar.BossBar2.activeSelf && !bar.BossBar1.activeSelf);
         float count3 = boss.GetBossBarCount();
-        Steps(30);
+        Step(30);
         float count4 = boss.GetBossBarCount();
         Assert.True(count3 - count4 > 0.4f && count3 - count4 < 0.6f, count3 + " " + count4);
 
         // 倒すと戦闘終了：バーが消え、BGM が戻り、勝利のセーブ値が入る
         Hit(dra.transform.position, 200f);
-        Steps(3);
+        Step(3);
         Assert.False(boss.FlagBattleMode);
         Assert.Equal(BossBarCtrl.Works.wait, bar.WorkNow);
         Assert.False(bar.gameObject.activeSelf);
         Assert.True(dra == null);
         Assert.False(GameInfo.FlagBttle);
         Assert.Equal(BGMPlayerCtrl.Bgms.Normal1, bgm.BgmNow);
-        Steps(120);
+        Step(120);
         Assert.Equal(Dra01Ctrl.EVTVAL_WIN, EventListSt01.GetSaveValSc(EventListSt01.EnScenarioA05.Yukidora));
         Assert.Equal(GameInfo.States.Game, GameInfo.State);
     }
@@ -122,29 +101,29 @@ public class BossTests
         ObjBoss boss = dra.GetComponent<ObjBoss>();
         EnemyCtrl ec = dra.GetComponent<EnemyCtrl>();
         BossBarCtrl bar = gc.GetComponent<GameProc>().GetBossBarCtrl();
-        GameObject player = GameObject.FindGameObjectWithTag(NameTag.Player);
+        GameObject player = Player();
 
         // 戦闘準備の前は近くても始まらず、当たってもHPは減らない
         player.transform.position = new Vector3(dra.transform.position.x - 2f, player.transform.position.y, 0f);
-        Steps(5);
+        Step(5);
         Assert.False(boss.FlagBattleMode);
         UnityEngine.Object.Destroy(Hit(dra.transform.position, 100f));
-        Steps(3);
+        Step(3);
         Assert.Equal(ec.HpMax, ec.Hp);
 
         // 時間切れ（通常モード）はボスの負け：バーは一度だけ終わり、勝利のセーブ値が入る
         dra.GetComponent<ObjEvent>().StartScEv();
-        Steps(90);
+        Step(90);
         Assert.True(boss.FlagBattleMode);
         Assert.Equal(BossBarCtrl.Works.nomal, bar.WorkNow);
         boss.SetBossBarCount(0.1f);
         Assert.Equal(0.1f, boss.GetBossBarCount(), 3);
-        Steps(10);
+        Step(10);
         Assert.True(dra == null);
         Assert.Equal(BossBarCtrl.Works.wait, bar.WorkNow);
         Assert.False(bar.gameObject.activeSelf);
         Assert.False(GameInfo.FlagBttle);
-        Steps(120);
+        Step(120);
         Assert.Equal(Dra01Ctrl.EVTVAL_WIN, EventListSt01.GetSaveValSc(EventListSt01.EnScenarioA05.Yukidora));
     }
 
@@ -169,7 +148,7 @@ public class BossTests
 
         // 戦闘エリア（屋外）は戦闘曲、雪は吹雪より弱い
         area.ChangeArea(new GCAreaProc.DestData(1));
-        Steps(60);
+        Step(60);
         Assert.Equal(BGMPlayerCtrl.Bgms.Battle1, bgm.BgmNow);
         Assert.Equal(AreaCtrlProc.AreaWeathers.Outdoor, snow.Weather);
         Assert.True(snow.VolumeNow < PSysSnowCtrl.Volumes.Level4);

@@ -1,47 +1,39 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 // 戦闘エリアの敵：近づいて待つと見つけて当ててくる、攻撃し続けると全員ダウンし、エリアクリア
 public class EnemyFlowTests
 {
-    readonly string dir = Path.Combine(Path.GetTempPath(), "enm-" + Guid.NewGuid().ToString("N"));
     Option.GemeModes mode;
-
-    // タイトル → ゲームはじめる → DATA1（ニューゲーム）
-    const string START = "5 Return 3 Return 3 Return 60 ";
 
     public EnemyFlowTests()
     {
-        Engine.Reset();
-        UnityEngine.Random.InitState(1);
+        Reset();
     }
 
     static EnemyCtrl[] Alive()
     {
-        return Engine.FindAll<EnemyCtrl>().Where(e => e.gameObject.activeInHierarchy && !e.FlagOnDnfNow).ToArray();
+        return Enemies().Where(e => !e.FlagOnDnfNow).ToArray();
     }
 
     // エリアへ移り、一番近い敵に 2.2～3 まで近づいて待ち、そのあと寄って向きを合わせ Z を押し続ける
     string Battle(int area, out float maxDanger, out bool clear)
     {
-        Runner.Run(new[] { dir }.Concat(START.Split(' ', StringSplitOptions.RemoveEmptyEntries)).ToArray(), TextWriter.Null);
+        Run(START);
         mode = Option.GemeMode;
         Option.GemeMode = Option.GemeModes.Immortal;   // 負けて戻らないように
         GameInfo.SetState(GameInfo.States.Game);
         GameObject.FindGameObjectWithTag(NameTag.GameController).GetComponent<GCAreaProc>().ChangeArea(new GCAreaProc.DestData(area));
-        StringWriter sw = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetOut(sw);
         maxDanger = 0f;
         clear = false;
         for (int f = 0; f < 3000 && !clear; f++)
         {
             List<KeyCode> keys = new List<KeyCode>();
-            GameObject pl = GameObject.FindGameObjectWithTag(NameTag.Player);
+            GameObject pl = Player();
             EnemyCtrl t = Alive().OrderBy(e => Mathf.Abs(e.transform.position.x - pl.transform.position.x)).FirstOrDefault();
             if (f > 60 && t != null)
             {
@@ -52,13 +44,11 @@ public class EnemyFlowTests
                 else if (pl.GetComponent<ObjData>().FlagLeft != dx < 0f) keys.Add(to);
                 else if (f % 10 == 0) keys.Add(KeyCode.Z);
             }
-            Input.SetKeys(keys);
-            Engine.Step();
+            Step(1, keys.ToArray());
             maxDanger = Math.Max(maxDanger, GameInfo.ValDanger);
             clear = GameObject.Find("msgClear(Clone)") != null;
         }
-        Console.SetOut(console);
-        return sw.ToString();
+        return Log.ToString();
     }
 
     // 18: ユキワラビー・ウサギ・コン・オバケ（体が重なると近接攻撃が届かなかった）

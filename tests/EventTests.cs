@@ -1,16 +1,14 @@
-using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using Xunit;
+using static Play;
 
 // イベント・シナリオの開始と終了（ObjEvent / ObjEventGC）を GameProc・EventCtrlProc を通して動かす
 public class EventTests
 {
-    readonly string dir = Path.Combine(Path.GetTempPath(), "event-" + Guid.NewGuid().ToString("N"));
     readonly List<string> msgs = new List<string>();
     readonly List<GameInfo.States> states = new List<GameInfo.States>();
     readonly Dictionary<TextCtrl, string> last = new Dictionary<TextCtrl, string>();
@@ -18,9 +16,8 @@ public class EventTests
 
     public EventTests()
     {
-        Engine.Reset();
-        // タイトルから新しいゲームを始めてゲームシーンへ
-        Runner.Run(new[] { dir, "5", "Return", "3", "Return", "3", "Return", "60" }, new StringWriter());
+        Reset();
+        Run(START);   // タイトルから新しいゲームを始めてゲームシーンへ
         gc = GameObject.FindGameObjectWithTag(NameTag.GameController).GetComponent<ObjEventGC>();
     }
 
@@ -37,24 +34,17 @@ public class EventTests
     // フレームを回し、書き終わったメッセージと状態を集める
     void Frames(int n, params KeyCode[] keys)
     {
-        TextWriter console = Console.Out;
-        Console.SetOut(new StringWriter());
-        try
+        for (int i = 0; i < n; i++)
         {
-            for (int i = 0; i < n; i++)
+            Step(1, keys);
+            states.Add(GameInfo.State);
+            foreach (TextCtrl t in Engine.FindAll<TextCtrl>())
             {
-                Input.SetKeys(keys);
-                Engine.Step();
-                states.Add(GameInfo.State);
-                foreach (TextCtrl t in Engine.FindAll<TextCtrl>())
-                {
-                    string s = t.GetComponent<Text>().text;
-                    if (!t.FlagDrawing && s != "" && (!last.TryGetValue(t, out string p) || p != s)) msgs.Add(s.Replace("\n", "/"));
-                    last[t] = s;
-                }
+                string s = t.GetComponent<Text>().text;
+                if (!t.FlagDrawing && s != "" && (!last.TryGetValue(t, out string p) || p != s)) msgs.Add(s.Replace("\n", "/"));
+                last[t] = s;
             }
         }
-        finally { Console.SetOut(console); }
     }
 
     // イベントが終わるまで key で進める

@@ -1,42 +1,15 @@
-using System;
 using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 // ゲームシーン：開始・操作・装備・メニュー・負け・セーブ・タイトルへ・HUD を start の Runner から動かす
 public class GameTests
 {
-    // タイトル：何かキー → 「ゲームはじめる」 → DATA1
-    const string START = "30 Return 20 Return 20 Return 120";
-
-    readonly string dir = Path.Combine(Path.GetTempPath(), "game-" + Guid.NewGuid().ToString("N"));
-
     public GameTests()
     {
-        Engine.Reset();
-    }
-
-    string Run(string keys)
-    {
-        StringWriter sw = new StringWriter();
-        Runner.Run(new[] { dir }.Concat(keys.Split(' ', StringSplitOptions.RemoveEmptyEntries)).ToArray(), sw);
-        return sw.ToString();
-    }
-
-    // Runner の後、同じシーンでフレームを進める
-    static void Step(int frames, params KeyCode[] keys)
-    {
-        for (int i = 0; i < frames; i++)
-        {
-            Input.SetKeys(keys);
-            Engine.Step();
-        }
-    }
-
-    string Svdat(string file)
-    {
-        return Path.Combine(dir, "Resources", "svdat", file);
+        Reset();
     }
 
     // SaveDataCtrl.SaveData と同じ中身のセーブ（ステージ1の家から、装備1は 0 番）
@@ -53,11 +26,6 @@ public class GameTests
         File.WriteAllText(Svdat("GameData" + slot + ".save"), SysData.GetCsvDataSc() + EventListAll.GetCsvDataSc());
     }
 
-    static GameObject Player()
-    {
-        return GameObject.FindGameObjectWithTag(NameTag.Player);
-    }
-
     static Transform Folder(string name)
     {
         return GameObject.FindGameObjectWithTag(NameTag.AreaCtrl).transform.Find(name);
@@ -71,7 +39,7 @@ public class GameTests
     [Fact]
     public void GameStart_NewGameBuildsTutorialArea()
     {
-        string output = Run(START);
+        string output = Run(START_SLOW);
 
         Assert.Contains("[Scene] GameScene", output);
         Assert.Contains("[Area] stage Stage1, area 12", output);
@@ -87,7 +55,7 @@ public class GameTests
     [Fact]
     public void Player_WalksStopsAndAttacksWithEq1_ShiftSwapsToEq2()
     {
-        Run(START + " RightArrow*30 30");
+        Run(START_SLOW + " RightArrow*30 30");
         GameObject p = Player();
         Assert.InRange(p.transform.position.x, 3f, 7f);
         Assert.Equal(0f, p.GetComponent<Rigidbody2D>().velocity.x);
@@ -115,21 +83,21 @@ public class GameTests
     [Fact]
     public void Equipment_MenuChangesEq1_SavesIt_AndEscKeepsIt()
     {
-        string output = Run(START + " C 10 Return 10 DownArrow 10 Return 10 C 10 Z 3");
+        string output = Run(START_SLOW + " C 10 Return 10 DownArrow 10 Return 10 C 10 Z 3");
 
         Assert.Contains("[Text] TextEq:", output);
         Assert.Equal(0, SysData.GetEq1());
         Assert.Equal("0", File.ReadAllLines(Svdat("GameData0.save"))[2].Split(',')[7]);
         Assert.True(Has(Folder("Players"), "efcAtk00(Clone)"));
 
-        Run(START + " C 10 Return 10 DownArrow 10 Escape 10");     // 読み込んだ 0 番のまま
+        Run(START_SLOW + " C 10 Return 10 DownArrow 10 Escape 10");     // 読み込んだ 0 番のまま
         Assert.Equal(0, SysData.GetEq1());
     }
 
     [Fact]
     public void Menu_OpensOutsideBattle_StopsPlayer_ShowsInfo()
     {
-        string output = Run(START + " C 10 RightArrow*20 DownArrow 2 DownArrow 2 DownArrow 2 Return 10");
+        string output = Run(START_SLOW + " C 10 RightArrow*20 DownArrow 2 DownArrow 2 DownArrow 2 Return 10");
 
         Assert.Contains("[Text] TextMn: アクセサリ１", output);
         Assert.Contains("[Text] TextInf: ＜Info＞", output);
@@ -146,7 +114,7 @@ public class GameTests
     [Fact]
     public void Losing_ShowsLoseMessage_AndReturnsToLastRestArea()
     {
-        Run(START);
+        Run(START_SLOW);
         Option.VolumeBGM = 80f;
         Option.VolumeSE = 20f;
         int lose = SysData.ThisData.CountLose;
@@ -170,7 +138,7 @@ public class GameTests
     {
         WriteSave(0);
         string before = File.ReadAllLines(Svdat("GameData0.save"))[0];
-        string output = Run(START);
+        string output = Run(START_SLOW);
 
         Assert.Contains("[Area] stage Stage1, area 0", output);
         Assert.Equal(0, SysData.GetEq1());
@@ -179,7 +147,7 @@ public class GameTests
         Assert.Equal("0", lines[2].Split(',')[7]);
 
         SysData.ClearData(false);
-        Run(START);
+        Run(START_SLOW);
         Assert.Equal(0, SysData.GetEq1());
         Assert.Equal(7, SysData.ThisData.CountWin);
     }
@@ -187,7 +155,7 @@ public class GameTests
     [Fact]
     public void Escape_GoesBackToTitle_AfterSaving()
     {
-        string output = Run(START + " RightArrow*20 20 Escape 60");
+        string output = Run(START_SLOW + " RightArrow*20 20 Escape 60");
 
         int game = output.IndexOf("[Scene] GameScene");
         Assert.True(output.IndexOf("[Scene] TitleScene", game) > game);
@@ -198,7 +166,7 @@ public class GameTests
     [Fact]
     public void Hud_CameraFollows_GaugesShow_PlayTimeAndWeather()
     {
-        Run(START + " RightArrow*30 10 Z 5");
+        Run(START_SLOW + " RightArrow*30 10 Z 5");
         GameObject p = Player();
         Assert.Equal(p.transform.position.x, Camera.main.transform.position.x, 1);
         Assert.True(GameInfo.ValInspi > 0f);
@@ -224,7 +192,7 @@ public class GameTests
     [Fact]
     public void Damage_InSpecialMode_UsesEnemyAttackCoefficient()
     {
-        Run(START);
+        Run(START_SLOW);
         Option.GemeMode = Option.GemeModes.Special;
         GameInfo.SetFlagBttle(true);
         GameInfo.ValInspi = 0f;
@@ -248,7 +216,7 @@ public class GameTests
     [Fact]
     public void FlyingEnemy_BrakesVertically_NotSideways()
     {
-        Run(START);
+        Run(START_SLOW);
         GameObject fly = new GameObject("fly");
         fly.transform.position = new Vector3(5f, 3f, 0f);
         Rigidbody2D rb = fly.AddComponent<Rigidbody2D>();

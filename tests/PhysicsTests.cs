@@ -1,31 +1,15 @@
 using System;
-using System.IO;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 // 代役の 2D 物理の上で：プレイヤーの着地・歩き・停止、敵の弾の当たりと無敵、ゲート、ダウンした敵
 public class PhysicsTests
 {
     public PhysicsTests()
     {
-        Engine.Reset();
-        // タイトル：何かキー → 「ゲームはじめる」 → DATA1（新しいゲーム、ステージ1の家）
-        string dir = Path.Combine(Path.GetTempPath(), "phys-" + Guid.NewGuid().ToString("N"));
-        Runner.Run(new[] { dir, "30", "Return", "20", "Return", "20", "Return", "120" }, TextWriter.Null);
-    }
-
-    static void Step(int frames, params KeyCode[] keys)
-    {
-        for (int i = 0; i < frames; i++)
-        {
-            Input.SetKeys(keys);
-            Engine.Step();
-        }
-    }
-
-    static GameObject Player()
-    {
-        return GameObject.FindGameObjectWithTag(NameTag.Player);
+        Reset();
+        Run(START_SLOW);   // タイトル：何かキー → 「ゲームはじめる」 → DATA1（新しいゲーム、ステージ1の家）
     }
 
     static void Move(GameObject go, float x, float y)

@@ -1,15 +1,15 @@
-using System;
 using System.IO;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 // セーブデータ: SaveDataCtrl / Option / SysData をゲームのコードで通す
 public class SaveDataTests
 {
     private static SaveDataCtrl NewCtrl()
     {
-        Engine.Reset();
-        Application.dataPath = Path.Combine(Path.GetTempPath(), "svtest_" + Guid.NewGuid().ToString("N"));
+        Reset();
+        Application.dataPath = Dir;
         Application.version = "1.0.0";
         SaveDataCtrl ctrl = new GameObject("GameController").AddComponent<SaveDataCtrl>();
         ctrl.Init();

@@ -1,62 +1,17 @@
-using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 // ステージ（エリア移動・イベント・敵・ボス）を start の Runner と StagePrefabs のプレハブで動かす
 public class StageTests
 {
-    readonly string dir = Path.Combine(Path.GetTempPath(), "stage-" + Guid.NewGuid().ToString("N"));
-
-    // タイトル → ゲームはじめる → DATA1（なければニューゲーム）
-    const string START = "5 Return 3 Return 3 Return 60 ";
-    // 基地（エリア0）から右のゲートでエリア1へ（途中のマヤのイベントは Z で送る）
-    const string TO_AREA1 = "RightArrow*165 60 Z 60 Z 60 Z 60 Z 60 Z 60 Z 60 RightArrow*45 40 UpArrow 90 ";
     // シズ（エリア11）に話しかけ、X で送ってボス戦へ
     const string TALK_SIZU = "RightArrow*5 30 UpArrow 60 X 300 ";
 
     public StageTests()
     {
-        Engine.Reset();
-        UnityEngine.Random.InitState(1);
-    }
-
-    string Run(string keys)
-    {
-        StringWriter sw = new StringWriter();
-        Runner.Run(new[] { dir }.Concat(keys.Split(' ', StringSplitOptions.RemoveEmptyEntries)).ToArray(), sw);
-        return sw.ToString();
-    }
-
-    static string Repeat(string keys, int n)
-    {
-        return string.Concat(Enumerable.Repeat(keys + " ", n));
-    }
-
-    // 用意したセーブ（スロット1）：ゲームのコードで読み、値を変えて書く
-    void Save(int lastPoint)
-    {
-        Application.dataPath = dir;
-        Application.version = "1.0.0";
-        SaveDataCtrl ctrl = new GameObject("GameController").AddComponent<SaveDataCtrl>();
-        ctrl.Init();
-        ctrl.LoadData(0);
-        EventListSt01.SetSaveValScLocal(0, (int)EventListSt01.EnScenarioA00.Amn, 1);  // チュートリアル済み
-        SysData.ThisData.LastPoint = lastPoint;
-        SysData.SetFrontAreaStage(0, MoveSelProc.Points.endPoint);
-        ctrl.SaveData();
-        Engine.Reset();
-    }
-
-    static string Line(string output, string head)
-    {
-        return output.Split('\n').Last(l => l.StartsWith(head)).Trim();
-    }
-
-    static EnemyCtrl[] Enemies()
-    {
-        return Engine.FindAll<EnemyCtrl>().Where(e => e.gameObject.activeInHierarchy).ToArray();
+        Reset();
     }
 
     // ---- 11 エリア移動 ----
@@ -73,7 +28,7 @@ public class StageTests
     [Fact]
     public void StagePoint_DownOpensStageSelectAndMovesThere()
     {
-        Save(0);
+        Save(front: 0);
         // アマネ（ステージポイント）の前で↓、中間地点を選んで決定
         string output = Run(START + "LeftArrow*5 30 DownArrow 30 DownArrow 10 Z 90");
         Assert.Contains("[Text] TextGuideMS:", output);
@@ -83,7 +38,7 @@ public class StageTests
     [Fact]
     public void StageSelect_OnlyAtStagePoint_XClosesWithoutMoving()
     {
-        Save(0);
+        Save(front: 0);
         // ステージポイントから離れた所の↓では開かない
         string output = Run(START + "RightArrow*30 30 DownArrow 30 Z 60");
         Assert.DoesNotContain("[Text] TextGuideMS:", output);
@@ -125,7 +80,7 @@ public class StageTests
     [Fact]
     public void Enemies_FindAndHitPlayer_AreBeaten_BattleAreaEnds()
     {
-        Save(0);
+        Save(front: 0);
         // 近づいて待つと、ユキウサギが来て当てる
         Run(START + TO_AREA1 + "RightArrow*90 400");
         Assert.True(GameInfo.ValDanger > 0f);
@@ -145,7 +100,7 @@ public class StageTests
     [Fact]
     public void Menu_IsRefusedWithASoundInBattle()
     {
-        Save(0);
+        Save(front: 0);
         Run(START + TO_AREA1 + "RightArrow*60 C 10");
         Assert.True(GameInfo.FlagBttle);
         Assert.Equal(GameInfo.States.Game, GameInfo.State);
@@ -157,7 +112,7 @@ public class StageTests
     [Fact]
     public void Boss_BattleRunsWithItsBar()
     {
-        Save(2);
+        Save(lastPoint: 2, front: 0);
         string output = Run(START + TALK_SIZU + "RightArrow*10 " + Repeat("Z 10", 6));
         Assert.Contains("[Text] BNSizu(Clone): BNSizu", output);
         BossBarCtrl bar = Engine.FindAll<BossBarCtrl>().Single();
@@ -172,7 +127,7 @@ public class StageTests
     [Fact]
     public void Boss_TakesNoDamageBeforeTheBattle()
     {
-        Save(2);
+        Save(lastPoint: 2, front: 0);
         string output = Run(START + "RightArrow*10 " + Repeat("Z 10", 6));
         Assert.DoesNotContain("BNSizu", output);
         EnemyCtrl sizu = Enemies().Single();
@@ -194,13 +149,10 @@ public class StageTests
         {
             GameInfo.SetState(GameInfo.States.Game);
             gca.ChangeArea(new GCAreaProc.DestData(i, AreaCtrlProc.DEF_PLAYERPOS, false));
-            StringWriter sw = new StringWriter();
-            TextWriter console = Console.Out;
-            Console.SetOut(sw);
-            for (int f = 0; f < 120; f++) Engine.Step();
-            Console.SetOut(console);
-            if (sw.ToString().Contains("[Exception]") || AreaCtrlProc.AreaNum != i || Enemies().Any(e => e.HpMax <= 0f))
-                bad += "area " + i + ": " + string.Join(" | ", sw.ToString().Split('\n').Where(l => l.Contains("[Exception]")).Distinct()) + "\n";
+            Log.GetStringBuilder().Clear();
+            Step(120);
+            if (Log.ToString().Contains("[Exception]") || AreaCtrlProc.AreaNum != i || Enemies().Any(e => e.HpMax <= 0f))
+                bad += "area " + i + ": " + string.Join(" | ", Log.ToString().Split('\n').Where(l => l.Contains("[Exception]")).Distinct()) + "\n";
         }
         Assert.True(bad == "", bad);
     }

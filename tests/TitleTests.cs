@@ -4,15 +4,14 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 // 起動・タイトル・ニューゲーム・ロード・オプション・キー設定を start の Runner から動かす
 public class TitleTests : IDisposable
 {
-    readonly string dir = Path.Combine(Path.GetTempPath(), "title-" + Guid.NewGuid().ToString("N"));
-
     public TitleTests()
     {
-        Engine.Reset();
+        Reset();
         Option.FlagFullScreen = false;   // 新しいプロセスの設定値
         Option.VolumeBGM = 50f;
         Option.VolumeSE = 50f;
@@ -20,19 +19,7 @@ public class TitleTests : IDisposable
 
     public void Dispose()
     {
-        if (Directory.Exists(dir)) Directory.Delete(dir, true);
-    }
-
-    string Run(string keys)
-    {
-        StringWriter sw = new StringWriter();
-        Runner.Run(new[] { dir }.Concat(keys.Split(' ', StringSplitOptions.RemoveEmptyEntries)).ToArray(), sw);
-        return sw.ToString();
-    }
-
-    string Svdat(string file)
-    {
-        return Path.Combine(dir, "Resources", "svdat", file);
+        if (Directory.Exists(Dir)) Directory.Delete(Dir, true);
     }
 
     string[] OptionCells()
@@ -50,11 +37,6 @@ public class TitleTests : IDisposable
         return Run(keys);
     }
 
-    static string Line(string output, string head)
-    {
-        return output.Split('\n').Last(l => l.StartsWith(head));
-    }
-
     [Fact]
     public void Boot_MakesSaveFolderAndSetsDefaultKeys()
     {
@@ -63,7 +45,7 @@ public class TitleTests : IDisposable
 
         Assert.Contains("[Scene] BootScene", output);
         Assert.Contains("[Scene] TitleScene", output);
-        Assert.True(Directory.Exists(Path.Combine(dir, "Resources", "svdat")));
+        Assert.True(Directory.Exists(Path.Combine(Dir, "Resources", "svdat")));
         Assert.Equal(KeyCode.Z, Option.KeyAtk1);
         Assert.Equal(KeyCode.C, Option.KeyMenu);
     }
