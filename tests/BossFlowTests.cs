@@ -140,8 +140,6 @@ public class BossFlowTests
     [Fact]
     public void Mgr_SummonedByThePenguinMeeting_RunsPastTheWalls_IsBeatenThroughItsWheels()
     {
-        // 一度だけ入るソケット（サメのプレハブ）は前のテストのエンジンのものなので、このシーンで入れ直させる
-        typeof(EventListSt04).GetField("flagSetSocket", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
         GameObject gc = StartArea(3, 5, () => EventListAll.SetSaveValScLocal(GameInfo.SNum.Stage4, 5, (int)EventListSt04.EnScenarioA05.PenG01, 0));
         for (int f = 0; f < 1500 && !Engine.FindAll<ObjBoss>().Any(b => b.FlagBattleMode); f++)
         {

@@ -23,6 +23,9 @@ public static class Play
     {
         Engine.Reset();
         UnityEngine.Random.InitState(1);
+        // 一度だけ入るソケット（EventListSt02～05 が持つプレハブ）は前のエンジンのものなので、次のシーンで入れ直させる
+        foreach (Type t in new[] { typeof(EventListSt02), typeof(EventListSt03), typeof(EventListSt04), typeof(EventListSt05) })
+            t.GetField("flagSetSocket", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
         Dir = Path.Combine(Path.GetTempPath(), "play-" + Guid.NewGuid().ToString("N"));
         Log = new StringWriter();
     }

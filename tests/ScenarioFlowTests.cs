@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 using static Play;
@@ -45,5 +46,28 @@ public class ScenarioFlowTests
         Step(120);
         Assert.Equal(GameInfo.States.Game, GameInfo.State);
         Assert.Equal(1, EventListSt04.GetSaveValSc(EventListSt04.EnScenarioA05.PenG01));
+    }
+
+    // ---- 17 エンディング「帰りますか？」に「はい」→ フェード → チュートリアルから２周目 ----
+
+    [Fact]
+    public void EndingYes_FadesToTutorial_ClearsScenario_KeepsEquipment()
+    {
+        // ステージ4の終点（水源）：アマネの話の後（A12.Amn=1）、装備5を持ち装備中、勝ち数7
+        Save(3, (int)MoveSelProc.Points.endPoint, 4, () => { EventListAll.SetSaveValScLocal(GameInfo.SNum.Stage4, 12, (int)EventListSt04.EnScenarioA12.Amn, 1); SysData.AddEq(5); SysData.SetEq1(5); SysData.ThisData.CountWin = 7; });
+        string output = Run(START + "LeftArrow*10 30 RightArrow 20 UpArrow 40 Z 40 LeftArrow 20 Z 150");
+        Assert.Contains("[Text] Text1: 帰りますか？", output);
+        Renderer fade = GameObject.FindGameObjectWithTag(NameTag.GameController).GetComponentInChildren<Renderer>();
+
+        Step(1, KeyCode.Z);
+        Step(25);
+        Assert.True(fade.material.color.a > 0.8f);
+        Assert.Equal(GameInfo.SNum.Stage4, GameInfo.StageNum);
+        Step(60);
+        Assert.Equal(0f, fade.material.color.a);
+        Assert.Equal((GameInfo.SNum.Stage1, StageData01.NumTutoArea, GameInfo.States.Game), (GameInfo.StageNum, AreaCtrlProc.AreaNum, GameInfo.State));
+        Assert.Equal(0, EventListSt04.ListSvValSc.Sum() + EventListSt01.GetSaveValSc(EventListSt01.EnScenarioA00.Amn));
+        Assert.Equal((1, 5, true, 0), (SysData.ThisData.Laps, SysData.GetEq1(), SysData.CheckEq(5), SysData.ThisData.CountWin));
+        Assert.DoesNotContain("[Exception]", output + Log);
     }
 }
