@@ -112,25 +112,16 @@ public class GameTests
     }
 
     [Fact]
-    public void Losing_ShowsLoseMessage_AndReturnsToLastRestArea()
+    public void DownEffect_SoundUsesTheSEVolume()
     {
         Run(START_SLOW);
         Option.VolumeBGM = 80f;
         Option.VolumeSE = 20f;
-        int lose = SysData.ThisData.CountLose;
         GameInfo.SetFlagBttle(true);
         Player().GetComponent<PlayerCtrl>().SetDead();
         float volume = Engine.FindAll<EfcDnfProc>().Single().GetComponent<AudioSource>().volume;
         Option.VolumeBGM = Option.VolumeSE = 50f;
-        Assert.Equal(0.2f, volume, 3);     // SE の音量
-        Step(40);
-
-        Assert.Equal(lose + 1, SysData.ThisData.CountLose);
-        Assert.Single(Engine.FindAll<LoseMsgCtrl>());
-        Step(90);
-        Assert.Equal(SysData.GetLastAreaIndex(), AreaCtrlProc.AreaNum);
-        Assert.NotEqual(StageData01.NumTutoArea, AreaCtrlProc.AreaNum);
-        Assert.Equal(BasePECtrl.States.Normal, Player().GetComponent<PlayerCtrl>().State);
+        Assert.Equal(0.2f, volume, 3);
     }
 
     [Fact]

@@ -107,6 +107,22 @@ public class StageTests
         Assert.Contains(GameObject.Find("FolderSE").transform.Cast<Transform>(), t => t.name == "seNoSelect(Clone)");
     }
 
+    // ---- 15 負け ----
+
+    [Fact]
+    public void Losing_ToEnemies_ShowsLoseMessage_AndReturnsToLastRestArea()
+    {
+        Save(front: 0);
+        // 素振りで霊感をためてから敵に近づき、危険中にもう一度当たってやられる
+        string output = Run(START + TO_AREA1 + "RightArrow*60 " + Repeat("Z 12", 25) + "60 RightArrow*60 300");
+        Assert.Contains("[Text] loseMsg(Clone): loseMsg", output);
+        Assert.Equal(1, SysData.ThisData.CountLose);
+        Assert.Equal(SysData.GetLastAreaIndex(), AreaCtrlProc.AreaNum);
+        Assert.Equal("[Area] stage Stage1, area 0", Line(output, "[Area]"));
+        Assert.Equal(BasePECtrl.States.Normal, Player().GetComponent<PlayerCtrl>().State);
+        Assert.Equal(GameInfo.StatesPL.Normal, GameInfo.StatePL);
+    }
+
     // ---- 14 ボス ----
 
     [Fact]
