@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
@@ -55,8 +56,8 @@ public static partial class Scenes
     // =============================
     static void BuildTitle()
     {
-        GameObject se = Kit.Prefab("se", null, typeof(AudioSource), typeof(PlaySECtrl));
-        se.GetComponent<PlaySECtrl>().timePlay = 0.2f;
+        prefabs = new Dictionary<string, GameObject>();
+        folderSE = null;
 
         // タイトル管理（最初に作る：InfoKey.Update がほかの読み手より先に走る）
         GameObject goTitle = Kit.Obj("TitleCtrl", null, null, typeof(TitleProc), typeof(FadeCtrl), typeof(SaveDataCtrl));
@@ -81,7 +82,7 @@ public static partial class Scenes
         menu.TextMn = Txt(canvas, "TextMn", "ゲームはじめる\n\nオプション\n\nゲームやめる", false);
         menu.TextGuide = Txt(canvas, "TextGuide", "", false);
         Cursor(goMenu, out menu.selector, out menu.selectIcon);
-        TitleSe(goMenu, se);
+        UiSe(goMenu, null);
         title.menuCtrl = goMenu;
 
         // ゲームロード（MenuCtrlT の子）と削除確認の YN
@@ -93,23 +94,23 @@ public static partial class Scenes
         load.msgDelData.SetActive(false);
         load.SelectYN = Kit.Prefab("SelectYN", null, typeof(SelectYNCtrl), typeof(SeCtrlForUIProc));
         load.SelectYN.GetComponent<SelectYNCtrl>().selectYN_flame = Kit.Child(load.SelectYN, "selectYN_flame", typeof(SpriteRenderer));
-        TitleSe(load.SelectYN, se);
-        TitleSe(goLoad, se);
+        UiSe(load.SelectYN, null);
+        UiSe(goLoad, null);
         goLoad.SetActive(false);
 
         // オプション・キー設定・アクセサリ（タイトルでは開かない）
-        OptionProc opt = TitleSub<OptionProc>("OptionCtrl", se);
+        OptionProc opt = SubMenu("OptionCtrl", typeof(OptionProc)).GetComponent<OptionProc>();
         opt.isTitle = true;
         opt.TextOpt = Txt(canvas, "TextOpt", "", false);
         Cursor(opt.gameObject, out opt.selector, out opt.selectIcon);
-        opt.sampleSE = se;
-        KeySetProc key = TitleSub<KeySetProc>("KeySetCtrl", se);
+        opt.sampleSE = Sound("sampleSE");
+        KeySetProc key = SubMenu("KeySetCtrl", typeof(KeySetProc)).GetComponent<KeySetProc>();
         key.isTitle = true;
         key.TextOpt = Txt(canvas, "TextKey", "", false);
         Cursor(key.gameObject, out key.selector, out key.selectIcon);
         menu.optionCtrl = opt.gameObject;
         menu.keySetCtrl = key.gameObject;
-        menu.equipCtrl = TitleSub<EquipProc>("EquipCtrl", se).gameObject;
+        menu.equipCtrl = SubMenu("EquipCtrl", typeof(EquipProc));
         MenuGuidePloc guide = Kit.Obj("GuideCtrl", null, null, typeof(MenuGuidePloc)).GetComponent<MenuGuidePloc>();
         guide.isTitle = true;
         guide.TextGuide = menu.TextGuide;
@@ -117,19 +118,9 @@ public static partial class Scenes
         goMenu.SetActive(false);
     }
 
-    // 閉じたサブメニュー
-    static T TitleSub<T>(string name, GameObject se) where T : Component
-    {
-        GameObject go = Kit.Obj(name, null, null, typeof(T), typeof(SeCtrlForUIProc));
-        TitleSe(go, se);
-        go.SetActive(false);
-        return go.GetComponent<T>();
-    }
-
     static Text Txt(GameObject parent, string name, string text, bool active)
     {
-        Text t = Kit.Child(parent, name, typeof(Text)).GetComponent<Text>();
-        t.text = text;
+        Text t = Label(parent, name, text);
         t.gameObject.SetActive(active);
         return t;
     }
@@ -140,13 +131,5 @@ public static partial class Scenes
         selector = Kit.Child(menu, "selector", typeof(SpriteRenderer));
         selectIcon = Kit.Child(menu, "selectIcon", typeof(SpriteRenderer));
         Runner.Watch(selectIcon);
-    }
-
-    static void TitleSe(GameObject go, GameObject se)
-    {
-        SeCtrlForUIProc sc = go.GetComponent<SeCtrlForUIProc>();
-        sc.seSelect = se;
-        sc.seOpen = se;
-        sc.seClose = se;
     }
 }
