@@ -8,7 +8,7 @@ using UnityEngine.SceneManagement;
 public static class Play
 {
     // タイトル → ゲームはじめる → DATA1（なければニューゲーム）
-    public const string START = "5 Return 3 Return 3 Return 60 ";
+    public const string START = "5 Return 3 Return 3 Return 61 ";
     // 同じ流れで待ちを長めに
     public const string START_SLOW = "30 Return 20 Return 20 Return 120 ";
     // 基地（エリア0）から右のゲートでエリア1へ（途中のマヤのイベントは Z で送る）

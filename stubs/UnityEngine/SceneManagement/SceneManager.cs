@@ -14,6 +14,7 @@ namespace UnityEngine.SceneManagement {
     static readonly Dictionary<string, Action> builders = new Dictionary<string, Action>();
     static string pending;
     static AsyncOperation pendingOp;
+    static int pendingFrame;
 
     // ホスト用: シーン名と、そのシーンのオブジェクトを作る関数
     public static void Register(string name, Action build) { builders[name] = build; }
@@ -21,19 +22,23 @@ namespace UnityEngine.SceneManagement {
     public static event Action<string> Loaded;
 
     // フレーム中ならフレームの最後に、フレームの外（ホスト）からならすぐ読み込む
-    public static void LoadScene(string sceneName) { LoadSceneAsync(sceneName); }
+    public static void LoadScene(string sceneName) { Request(sceneName, -1); }
 
-    public static AsyncOperation LoadSceneAsync(string sceneName) {
+    // 非同期の読み込みは早くても次のフレームの最後に終わる
+    public static AsyncOperation LoadSceneAsync(string sceneName) { return Request(sceneName, Engine.Frame); }
+
+    static AsyncOperation Request(string sceneName, int frame) {
       var op = new AsyncOperation();
       pending = sceneName;
       pendingOp = op;
+      pendingFrame = frame;
       if (!Engine.inFrame) LoadPending();
       return op;
     }
 
     // 今のシーンのオブジェクト（プレハブ以外）をすべて破棄し、登録された関数で作る
     internal static void LoadPending() {
-      if (pending == null) return;
+      if (pending == null || (Engine.inFrame && Engine.Frame <= pendingFrame)) return;
       string name = pending;
       AsyncOperation op = pendingOp;
       pending = null;
