@@ -81,8 +81,9 @@ public class BossFlowTests
         Assert.True(kit != null && kit.transform.position.y > -2f);
     }
 
+    // 時間切れで戦闘が終わると、エリアの勝利イベント（WinBoss）が走り、犬のセーブ値が 3 になる
     [Fact]
-    public void Inu_AfterTheGhostsAsk_BattleRunsWithItsHelpers()
+    public void Inu_AfterTheGhostsAsk_BattleRunsWithItsHelpers_ThenItsWinEvent()
     {
         StartArea(1, 4);
         InuCtrl inu = Engine.FindAll<InuCtrl>().Single();
@@ -91,6 +92,9 @@ public class BossFlowTests
         Assert.True(boss.FlagBattleMode);
         Step(200);
         Assert.Contains(Engine.FindAll<IOTChrCtrl>(), c => c.gameObject.activeInHierarchy);
+        boss.SetBossBarCount(0.1f);
+        Step(120);
+        Assert.Equal(3, EventListSt02.GetSaveValSc(EventListSt02.EnScenarioA04.Inu));
         Assert.DoesNotContain("[Exception]", Log.ToString());
     }
 

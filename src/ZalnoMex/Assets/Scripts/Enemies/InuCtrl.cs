@@ -143,7 +143,7 @@ public class InuCtrl : EnemyBase
 		objEvent.Init(NameEObj.Inu);
 
 		// 敵コントロール設定
-		enemyCtrl.Init(EnemyCtrl.Types.Boss, MAX_HP, TIME_WARNING, EnemyCtrl.AHMPows.Little, 1, sdw);
+		enemyCtrl.Init(EnemyCtrl.Types.Boss, MAX_HP, TIME_WARNING, EnemyCtrl.AHMPows.Little, 0, sdw);
 
 		// 拡張クラス初期設定
 		objWRol.Init();
