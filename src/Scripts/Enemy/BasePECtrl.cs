@@ -4,7 +4,9 @@ using UnityEngine;
 //プレイヤーと敵の共通基底
 public abstract class BasePECtrl : MonoBehaviour
 {
-    public enum States { Normal, Attck, Charge, Dodge, BkStep, DontFight, Guard, Rolling, Special, Act, None, Null }
+    public enum States { Normal, Attck, Charge, Dodge, BkStep, DontFight, Guard, Rolling, Special,
+        //待機状態の別名
+        Act = Normal, None = Normal, Null = Normal }
 
     public States State { get; protected set; }
     public float Hp { get; protected set; }
