@@ -18,7 +18,7 @@ public static partial class Scenes
     }
 
     // =============================
-    // レイヤー衝突マトリクス：ここに挙げた組だけ出会う（Default は全部と出会う）
+    // レイヤー衝突マトリクス：ここに挙げた組だけ出会う（Default はダウンした敵の床 EnemyDnf 以外の全部と出会う）
     // =============================
     static readonly string[] LAYERS = { "Back", "Player", "PlayerPass", "Enemy", "EnemyPass", "EnemyThr", "AttckP", "AttckE",
                                         "AttckW", "PlayerInv", "EnemyDnf", "EnemyGrd", "EnemyEfcOnly", "Picture" };
@@ -39,6 +39,7 @@ public static partial class Scenes
                 Physics2D.IgnoreLayerCollision(LayerMask.NameToLayer(a), LayerMask.NameToLayer(b), !meet);
             }
         }
+        Physics2D.IgnoreLayerCollision(LayerMask.NameToLayer("Default"), NameLyr.EnemyDnf, true);
     }
 
     // =============================

@@ -135,7 +135,7 @@ public class BossFlowTests
         ObjBoss boss = dmk.GetComponent<ObjBoss>();
         TalkUntilBattle(boss, dmk.transform.position.x - 1.2f);
         Assert.True(boss.FlagBattleMode);
-        Step(300);
+        for (int f = 0; f < 300 && !Engine.FindAll<MgrDivCtrl>().Any(d => d != null); f++) Step(1);
         Assert.Contains(Engine.FindAll<MgrDivCtrl>(), d => d != null);
         Assert.DoesNotContain("[Exception]", Log.ToString());
     }

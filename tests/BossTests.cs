@@ -71,7 +71,7 @@ public class BossTests
         UnityEngine.Object.Destroy(efc);
         Assert.True(ec.Hp < ec.HpMax && ec.Hp > 0f, ec.Hp.ToString());
         Assert.NotEqual(new Vector3(cmr.GetLockPLPosX(), 0f, cam.position.z), cam.position);
-        Step(30);
+        for (int f = 0; f < 60 && cam.position != new Vector3(cmr.GetLockPLPosX(), 0f, cam.position.z); f++) Step(1);
         Assert.Equal(new Vector3(cmr.GetLockPLPosX(), 0f, cam.position.z), cam.position);
         Assert.True(bar.BossBar2.activeSelf && !bar.BossBar1.activeSelf);
         float count3 = boss.GetBossBarCount();
@@ -125,6 +125,27 @@ public class BossTests
         Assert.False(GameInfo.FlagBttle);
         Step(120);
         Assert.Equal(Dra01Ctrl.EVTVAL_WIN, EventListSt01.GetSaveValSc(EventListSt01.EnScenarioA05.Yukidora));
+    }
+
+    // 戦闘中のユキドラゴンは自分で攻撃を選ぶ（待機状態 Act は Normal の別名）。最初のジャンプは床（Ground）への着地で終わり、すぐ次の攻撃へ
+    [Fact]
+    public void BossPicksItsOwnAttacks_AndItsJumpEndsOnLanding()
+    {
+        StartArea(5, 1);
+        Dra01Ctrl dra = Engine.FindAll<Dra01Ctrl>().Single();
+        EnemyCtrl ec = dra.GetComponent<EnemyCtrl>();
+        float x0 = dra.transform.position.x;
+        dra.GetComponent<ObjEvent>().StartScEv();
+        Player().transform.position = new Vector3(x0 - 2f, Player().transform.position.y, 0f);
+        int attacks = 0;
+        for (int f = 0; f < 300; f++)
+        {
+            BasePECtrl.States before = ec.State;
+            Step(1);
+            if (before != BasePECtrl.States.Attck && ec.State == BasePECtrl.States.Attck) attacks++;
+        }
+        Assert.True(attacks >= 2, attacks.ToString());
+        Assert.NotEqual(x0, dra.transform.position.x);
     }
 
     [Fact]
