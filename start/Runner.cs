@@ -152,7 +152,7 @@ public static class Runner
         }
         foreach (EnemyCtrl e in Engine.FindAll<EnemyCtrl>())
         {
-            if (e.gameObject.activeInHierarchy) output.WriteLine("[Enemy] " + e.gameObject.name + " " + Pos(e.transform.position) + " Hp " + e.Hp);
+            if (e.gameObject.activeInHierarchy) output.WriteLine("[Enemy] " + e.gameObject.name + " " + Pos(e.transform.position) + " Hp " + e.Hp + (e.flag2ndAI ? " 2ndAI" : ""));
         }
     }
 

@@ -31,7 +31,7 @@ public static class StagePrefabs
         "O obj2BossGim ending ending2 obj_ydm01 obj_ydm02 obj_ydm03b gst02",
         "Ob bkObj02_0201b bkObj02_0202b bkObj02_0301b bkObj02_0302b bkObj02_0303b bkObj02_0304b bkObj02_0305b bkObj02_0306b bkObj03_0102uB",
         "W wallObj", "T stepObj01",
-        "G0 gateL01 gateL02 gateL10 gateL20", "G1 gateC01 gateC02 gateC03 gateSC", "G2 gateR01 gateR02 gateR10 gateR20",
+        "G0 gateL01 gateL02 gateL10 gateL20", "G1 gateC01 gateC02 gateC03", "G2 gateR01 gateR02 gateR10 gateR20",
         "G0n gateL02_NUB", "G2n gateR02_NUB",
         // 敵
         "N enm_usa01 Usa01Ctrl ObjWDogCrg ObjWStep", "N enm_usa02 Usa02Ctrl ObjWDogCrg ObjWStep", "N enm_usa02B Usa02BCtrl ObjWStep",
@@ -39,15 +39,18 @@ public static class StagePrefabs
         "N enm_kon01 Con01Ctrl ObjENMSeek ObjWDogCrg", "N enm_kon02 Con02Ctrl ObjENMSeek ObjWDogCrg", "N enm_dra02 Dra02Ctrl",
         "N enm_obk01 Obk01Ctrl ObjWDogCrg", "N enm_obk02 Obk02Ctrl ObjWDogCrg flagMoveY=true gravityScale=0", "N enm_tya01 Tya01Ctrl gravityScale=6", "N enm_yuw01 Ykw01Ctrl",
         "N enm_pen01 Pen01Ctrl ObjWDogCrg", "N enm_pen04 Pen04Ctrl ObjWGrd", "N enm_smk01 Smk01Ctrl", "N enm_krg01 Crg01Ctrl",
-        "N enm_ybg YbgCtrl ObjWDogCrg", "N enm_kit02 Kit02Ctrl ObjENMSeek ObjWDogCrg", "N enm_Ic01 IcCtrl ObjENMSeek ObjWDogCrg ObjWStep",
+        "N enm_ybg YbgCtrl ObjWDogCrg", "N enm_kit02 Kit02Ctrl ObjENMSeek ObjWDogCrg PerHpNextAI=0.5", "N enm_Ic01 IcCtrl ObjENMSeek ObjWDogCrg ObjWStep",
         "N enm_sik01 Sik01Ctrl", "N enm_sik02 Sik02Ctrl", "N enm_nc01 Nc01Ctrl ObjWDogCrg", "N enm_mag MagCtrl",
         "N enm_mmk01 Nc01Ctrl ObjWDogCrg",      // ミミック：src に専用の *Ctrl がない
         "N mjoE MjoECtrl ObjENMSeek ObjWDogCrg", "N mgrHdp MgrHdpCtrl", "N kbn KbnCtrl",
         "N gndEye GndEyeCtrl gravityScale=0", "N mgrWhl MgrWhlCtrl", "N magParts MagPartsCtrl",
         // ボス
-        "K enm_dra01 Dra01Ctrl", "K enm_sz SZCtrl ObjWDogCrg", "K enm_sz02 SZ02Ctrl ObjWDogCrg", "K enm_Inu InuCtrl ObjWRol",
-        "K enm_gnd GndCtrl gravityScale=0", "K enm_mgr MgrCtrl gravityScale=0 isTrigger=true", "K enm_dp01 Dp01Ctrl ObjWDogCrg", "K enm_kit KitCtrl ObjWDogCrg",  // マネージャーは壁の向こうまで走り抜ける
-        "K enm_spc SpcCtrl ObjWDogCrg", "K enm_mjo MjoCtrl ObjWDogCrg", "K enm_amn Amn2BCtrl ObjWDogCrg ObjWGrd", "K enm_dmk01 Dmk01Ctrl ObjWDogCrg",
+        // 2ndAIへのHP割合 0.5：SZ02・アマネの 状態変化2体力（MAX_HP_2A）が MAX_HP の半分
+        "K enm_dra01 Dra01Ctrl PerHpNextAI=0.5", "K enm_sz SZCtrl ObjWDogCrg PerHpNextAI=0.5", "K enm_sz02 SZ02Ctrl ObjWDogCrg PerHpNextAI=0.5",
+        "K enm_Inu InuCtrl ObjWRol PerHpNextAI=0.5", "K enm_gnd GndCtrl gravityScale=0 PerHpNextAI=0.5",
+        "K enm_mgr MgrCtrl gravityScale=0 isTrigger=true PerHpNextAI=0.5",  // マネージャーは壁の向こうまで走り抜ける
+        "K enm_dp01 Dp01Ctrl ObjWDogCrg PerHpNextAI=0.5", "K enm_kit KitCtrl ObjWDogCrg PerHpNextAI=0.5", "K enm_spc SpcCtrl ObjWDogCrg PerHpNextAI=0.5",
+        "K enm_mjo MjoCtrl ObjWDogCrg PerHpNextAI=0.5", "K enm_amn Amn2BCtrl ObjWDogCrg ObjWGrd PerHpNextAI=0.5", "K enm_dmk01 Dmk01Ctrl ObjWDogCrg PerHpNextAI=0.5",
         // イベント・人物
         "E obj_amn01 AmnCtrl MoveSelect=true", "E obj_amn02 AmnCtrl typeAmn=CloseUmb MoveSelect=true", "E obj_amn03 AmnCtrl typeAmn=Shark MoveSelect=true",
         "E obj_wnk01 WnkCtrl", "E obj_ydm03 Ydm03Ctrl", "E obj_kum01Ev Kum01EvCtrl", "E obj_kum02 Kum02Ctrl", "E obj_my01Ev MYEvCtrl",
@@ -62,6 +65,7 @@ public static class StagePrefabs
         "E obj_Nco NcoCtrl", "E obj_mdni MdniCtrl", "E obj_mmk01Ev Mmk01EvCtrl", "E obj_smr SmrCtrl", "E obj_zmk ZmkCtrl",
         "E obj_sru SruCtrl", "E obj_inu02 Inu02Ctrl", "E obj_Ngo NgoCtrl", "E znb01 ZnbCtrl", "E bnd01 Bnd01Ctrl", "E0 bnd02 Bnd02Ctrl",
         "E obj_ido IDCtrl", "E obj_htm HtmCtrl", "E hoEv HoCtrl",
+        "E gateSC FlagNoRect=true UseBattle=true",  // 3面エリア2の地面のゲート：エリアのイベント GateSC（↑でカフェ前へ）
         "E0 obj_nek NekCtrl", "E0 obj_iOT IOTCtrl", "E0 enm_Ic01Ev ICEvCtrl", "E0 obj_kpa KpaCtrl", "E0 obj_ktg KtgCtrl", "E0 enm_spc02 Spc02Ctrl",
         // 仕掛け・部品
         "P obj_kum01 ObjData Rigidbody2D CapsuleCollider2D Animator SpriteRenderer Kum01Ctrl layer=EnemyEfcOnly /basePoint /efcKum01:EfcData,EfcPermCtrl,BoxCollider2D",
@@ -148,6 +152,8 @@ public static class StagePrefabs
             foreach (FieldInfo f in sd.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
                 if (f.FieldType == typeof(GameObject)) f.SetValue(sd, f.Name == "ply_sy" ? player : Get(f.Name));
         }
+        // SZ02 の氷の輪：スピンの点のまわりに LIST_Ksu で並べるだけで、向きでは返さない
+        Efc('p', "efcKsu").GetComponent<EfcPermCtrl>().flagIsLR = false;
     }
 
     // 表のプレハブ（名前ごとに一つ）
@@ -221,6 +227,8 @@ public static class StagePrefabs
         // 話しかける範囲：欄で持たない人物には一つ
         if (kind == "E" && !sets.Exists(s => s.EndsWith("=R"))) Range(go, "EventRange");
         foreach (string s in sets) Set(go, s);
+        // *Ctrl を持たないイベントの置物：ObjEvent の名前とイベント番号はプレハブの値
+        if (name == "gateSC") go.GetComponent<ObjEvent>().Init(NameEObj.GateSCS3A02, Vector2.zero, (int)EventListSt03.EnEventA02.GateSC, true);
         ObjWDogCrg dog = go.GetComponent<ObjWDogCrg>();
         if (dog != null) dog.reflecter = player.GetComponent<ObjWDogCrg>().reflecter;
         // 踏まれる敵：足元は原点の 0.8 下（踏まれた時の当たり ObjWStep.Init(0.72, -1.03) の下端が床のまま）

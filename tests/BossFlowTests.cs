@@ -81,6 +81,25 @@ public class BossFlowTests
         Assert.True(kit != null && kit.transform.position.y > -2f);
     }
 
+    // 最初の時間切れで2本目のバー：ボスは生きたまま 2ndAI へ（HP は割合 0.5 の所）。2本目では氷の輪がスピンの点のまわりにできる
+    [Fact]
+    public void SZ02_FirstTimeUpStartsHerSecondBarAtHalfHp_ThenHerShardRingForms()
+    {
+        StartArea(4, 17, () => SysData.ThisData.Difficulty = (int)Option.GemeModes.Immortal);
+        SZ02Ctrl sz = Engine.FindAll<SZ02Ctrl>().Single();
+        ObjBoss boss = sz.GetComponent<ObjBoss>();
+        EnemyCtrl ec = sz.GetComponent<EnemyCtrl>();
+        TalkUntilBattle(boss, sz.transform.position.x - 1.5f);
+        Step(100);
+        boss.SetBossBarCount(0.1f);
+        Step(200);
+        Assert.True(sz != null && boss.FlagBattleMode && ec.flag2ndAI);
+        Assert.Equal(ec.HpMax * 0.5f, ec.Hp);
+        for (int f = 0; f < 1500 && !Engine.FindAll<EfcPermCtrl>().Any(e => e != null && e.name.StartsWith("efcKsu")); f++) Step(1);
+        Assert.Contains(Engine.FindAll<EfcPermCtrl>(), e => e != null && e.name.StartsWith("efcKsu"));
+        Assert.DoesNotContain("[Exception]", Log.ToString());
+    }
+
     // 時間切れで戦闘が終わると、エリアの勝利イベント（WinBoss）が走り、犬のセーブ値が 3 になる
     [Fact]
     public void Inu_AfterTheGhostsAsk_BattleRunsWithItsHelpers_ThenItsWinEvent()

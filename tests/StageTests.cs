@@ -25,6 +25,17 @@ public class StageTests
         Assert.Equal("[Player] (-2.1, -2.1) Hp 100", Line(output, "[Player]"));
     }
 
+    // 3面エリア2の地面のゲートはエリアのイベント GateSC：↑でカフェ前（エリア4）へ
+    [Fact]
+    public void GroundGateOfStage3Area2_RunsItsEventToArea4()
+    {
+        StartArea(2, 2, null, new Vector2(43.5f, -2.05f));
+        Step(1, KeyCode.UpArrow);
+        Step(120);
+        Assert.Equal(GameInfo.SNum.Stage3, GameInfo.StageNum);
+        Assert.Equal(4, AreaCtrlProc.AreaNumLocal);
+    }
+
     [Fact]
     public void StagePoint_DownOpensStageSelectAndMovesThere()
     {
