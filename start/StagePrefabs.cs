@@ -20,14 +20,14 @@ public static class StagePrefabs
         "O bkObj01_02 bkObj01_03 bkObj01_11 bkObj01_12 bkObj01_13 bkObj01_14 bkObj01_15 bkObj01_16Ud bkObj01_16Ov bkObj01_16ActOv bkObj01_17 bkObj01_18",
         "O bkObj01_19 bkObj01_22 bkObj01_23 bkObj01_31 bkObj01_40 bkObj02_0101 bkObj02_0102 bkObj02_0103 bkObj02_0104 bkObj02_0307 bkObj02_0308",
         "O bkObj02_0401 bkObj02_0402 bkObj02_0403 bkObj02_0404 bkObj03_0101 bkObj03_0102o bkObj03_0102u bkObj03_0102yu bkObj03_0103o bkObj03_0103u1",
-        "O bkObj03_0103u2 bkObj03_0103u3 bkObj03_0104 bkObj03_0105 bkObj03_0106 bkObj03_0107 bkObj03_0201 bkObj03_0201ns bkObj03_0202 bkObj03_0203",
+        "O bkObj03_0103u2 bkObj03_0103u3 bkObj03_0104 bkObj03_0105 bkObj03_0106 bkObj03_0201 bkObj03_0201ns bkObj03_0202 bkObj03_0203",
         "O bkObj03_0301 bkObj03_0401 bkObj03_0402 bkObj03_0403 bkObj03_0601 bkObj03_0701 bkObj03_0701i bkObj03_0801 bkObj03_0801i bkObj03_0801i2",
-        "O bkObj03_1101 bkObj04_0101 bkObj04_0102 bkObj04_0103 bkObj04_0104 bkObj04_0105 bkObj04_0106 bkObj04_0107 bkObj04_0108 bkObj04_0109",
+        "O bkObj03_1101 bkObj04_0101 bkObj04_0102 bkObj04_0103 bkObj04_0105 bkObj04_0106 bkObj04_0107 bkObj04_0108 bkObj04_0109",
         "O bkObj04_0301 bkObj04_0401 bkObj04_0701 bkObj04_0902 bkObj05_0401 bkObj05_0402 bkObj05_0402ns bkObj05_0403 bkObj05_0601 bkObj05_0701",
         "O bkObj05_0801 bkObj05_0802 bkObj05_0803 bkObj05_0804 bkObj05_0805 bkObj05_0806 bkObj05_1101 bkObj05_1102 bkObj05_1103 bkObj05_1201",
         "O bkObj05_1301 bkObj05_1302 bkObj05_4shu bkObj05_kb bkObjSZisp bkObjUpDwnGwd bkAsgo_Pnk bkAsgo_Vio bkAsgo_Aqa bkHabdTree bkHabdTreeUd bkHand",
         "O bkBTGull bkCrow01 bkCrsA1 bkCrsA2 bkCrsB1 bkCrsB2 bkCrsC1 bkCrsC2 bkF8E bkFire01 bkGryYdm bkIsito bkKks bkKnk01_ov bkKnk01_ud bkMagro",
-        "O bkMagroS bkMaguro bkMaguroHide bkMjo bkObk bkPwe bkRabuka bkRis bkSFish bkSim01 bkSonota bkSonota2 bkYuka wnkHead kanban01 azr01",
+        "O bkMagroS bkMaguro bkMaguroHide bkMjo bkObk bkPwe bkRis bkSFish bkSim01 bkSonota bkSonota2 bkYuka wnkHead kanban01 azr01",
         "O obj2BossGim ending ending2 obj_ydm01 obj_ydm02 obj_ydm03b gst02",
         "Ob bkObj02_0201b bkObj02_0202b bkObj02_0301b bkObj02_0302b bkObj02_0303b bkObj02_0304b bkObj02_0305b bkObj02_0306b bkObj03_0102uB",
         "W wallObj", "T stepObj01",
@@ -66,6 +66,7 @@ public static class StagePrefabs
         "E obj_sru SruCtrl", "E obj_inu02 Inu02Ctrl", "E obj_Ngo NgoCtrl", "E znb01 ZnbCtrl", "E bnd01 Bnd01Ctrl", "E0 bnd02 Bnd02Ctrl",
         "E obj_ido IDCtrl", "E obj_htm HtmCtrl", "E hoEv HoCtrl",
         "E gateSC FlagNoRect=true UseBattle=true",  // 3面エリア2の地面のゲート：エリアのイベント GateSC（↑でカフェ前へ）
+        "E bkObj03_0107 MrmsCtrl FlagNoRect=true", "E bkObj04_0104 ElvEvCtrl FlagNoRect=true",  // 妖刀ムラマサ、エレベーター（向きのない置物）
         "E0 obj_nek NekCtrl", "E0 obj_iOT IOTCtrl", "E0 enm_Ic01Ev ICEvCtrl", "E0 obj_kpa KpaCtrl", "E0 obj_ktg KtgCtrl", "E0 enm_spc02 Spc02Ctrl",
         // 仕掛け・部品
         "P obj_kum01 ObjData Rigidbody2D CapsuleCollider2D Animator SpriteRenderer Kum01Ctrl layer=EnemyEfcOnly /basePoint /efcKum01:EfcData,EfcPermCtrl,BoxCollider2D",
@@ -76,7 +77,8 @@ public static class StagePrefabs
         "P divEfc SpriteRenderer BoxCollider2D EfcData EfcPermCtrl",
         "P gndAtk01 Rigidbody2D BoxCollider2D SpriteRenderer ObjSetEfc GndAtk01Ctrl efcGo=efcGndAtk01",
         "P efcGndAtk01 SpriteRenderer BoxCollider2D EfcData EfcPermCtrl isTrigger=true efcHit=a",  // 落ちる手の当たり（左右なし）
-        "P bkSzSp SpriteRenderer bkSzSpCtrl",
+        "P bkSzSp SpriteRenderer bkSzSpCtrl", "P bkRabuka ObjData ObjEvent SpriteRenderer RbkCtrl",  // ラブカ：ダンメモの話に出るだけ（上にいる）
+        "P szSpinR SpriteRenderer EfcSzSpinCtrl", "P szSpinL SpriteRenderer EfcSzSpinCtrl flagLeftSpin=true",
         "P dpAura Animator SpriteRenderer DpAuraCtrl", "P fq Animator SpriteRenderer Amn2BFQCtrl", "P mgrHire Animator SpriteRenderer", "P uiDanger UiDangerCtrl goDanger=C go1x1R=C",
     };
 
@@ -88,7 +90,7 @@ public static class StagePrefabs
         { "Dra01Ctrl", "sdw=S evRange=R efcYukiTama_E=c efcDra01=p efcDra02=p efcDra03=p seSwingDra=s" },
         { "Dra02Ctrl", "sdw=S efcYukiTama_E=c efcDra01=p efcDra02=p efcDra04=p pictBeam=i efcBeam=p seSwingDra=s" },
         { "SZCtrl", "sdw=S evRangeR=R evRangeL=R efcSZKick=p efcIce_E=p efcIceberg_E=p efcSzEPS=p efcEctPls_E=p pictGain01=g seSwing1=s seSwing2=s seIceberg=s" },
-        { "SZ02Ctrl", "sdw=S evRangeR=R evRangeL=R efcSZKick=p efcIce_E=p efcIceberg_E=p pictGain01=g seSwing1=s seSwing2=s seIceberg=s efcKickRing=p efcKickRingL=p efcAtk04=p efcTykSZ=c efcBst=p efcUsa=p efcKsu=p sePiriri=s goSpinR=C goSpinL=C goBack=bkSzSp" },
+        { "SZ02Ctrl", "sdw=S evRangeR=R evRangeL=R efcSZKick=p efcIce_E=p efcIceberg_E=p pictGain01=g seSwing1=s seSwing2=s seIceberg=s efcKickRing=p efcKickRingL=p efcAtk04=p efcTykSZ=c efcBst=p efcUsa=p efcKsu=p sePiriri=s goSpinR=^szSpinR goSpinL=^szSpinL goBack=bkSzSp" },
         { "Obk01Ctrl", "sdw=S efcUsa01=p efcFB01=c" }, { "Obk02Ctrl", "efcObk02=p pictZan=i" }, { "Tya01Ctrl", "efcTya01=p" },
         { "InuCtrl", "sdw=S evRangeR=R evRangeL=R goIOTChr=iotChr efcInuPunch=p efcInuKick=p efcInuDash=p efcInuBone=c pictGain02=g seSwing1=s" },
         { "Ykw01Ctrl", "sdw=S efcBeam01=p efcYkw02=p efcGain01R=g efcStm01=i" },
@@ -154,6 +156,10 @@ public static class StagePrefabs
         }
         // SZ02 の氷の輪：スピンの点のまわりに LIST_Ksu で並べるだけで、向きでは返さない
         Efc('p', "efcKsu").GetComponent<EfcPermCtrl>().flagIsLR = false;
+        // ドッペルの氷柱 SP（SzTykSp）：向きは飛ぶ向きでなくプレイヤーの方、反射や攻撃で消える
+        GameObject tykSP = Efc('c', "efcTykSP");
+        tykSP.GetComponent<EfcCollCtrl>().direc = EfcCollCtrl.EnDirec.None;
+        Add(tykSP, "ObjPLSeek SzTykSpCtrl");
     }
 
     // 表のプレハブ（名前ごとに一つ）
@@ -229,6 +235,8 @@ public static class StagePrefabs
         foreach (string s in sets) Set(go, s);
         // *Ctrl を持たないイベントの置物：ObjEvent の名前とイベント番号はプレハブの値
         if (name == "gateSC") go.GetComponent<ObjEvent>().Init(NameEObj.GateSCS3A02, Vector2.zero, (int)EventListSt03.EnEventA02.GateSC, true);
+        // 置く x をプレハブが持つもの（推測）：ムラマサは基地のアマネ（0.1）と出だしのプレイヤー（2.1）より右
+        if (name == "bkObj03_0107") go.transform.position = new Vector3(5f, go.transform.position.y, 0f);
         ObjWDogCrg dog = go.GetComponent<ObjWDogCrg>();
         if (dog != null) dog.reflecter = player.GetComponent<ObjWDogCrg>().reflecter;
         // 踏まれる敵：足元は原点の 0.8 下（踏まれた時の当たり ObjWStep.Init(0.72, -1.03) の下端が床のまま）

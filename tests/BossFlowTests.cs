@@ -97,6 +97,7 @@ public class BossFlowTests
         Assert.Equal(ec.HpMax * 0.5f, ec.Hp);
         for (int f = 0; f < 1500 && !Engine.FindAll<EfcPermCtrl>().Any(e => e != null && e.name.StartsWith("efcKsu")); f++) Step(1);
         Assert.Contains(Engine.FindAll<EfcPermCtrl>(), e => e != null && e.name.StartsWith("efcKsu"));
+        Assert.True(sz.goSpinR.transform.rotation.z != 0f && sz.goSpinL.transform.rotation.z != 0f);   // スピンの点は回る
         Assert.DoesNotContain("[Exception]", Log.ToString());
     }
 

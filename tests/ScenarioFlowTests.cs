@@ -26,6 +26,23 @@ public class ScenarioFlowTests
         Assert.Contains("state Game", Line(output, "[End]"));
     }
 
+    // ---- 12 キットを倒した後の基地：妖刀ムラマサを拾うと装備8、キットは 3、置物は消える ----
+
+    [Fact]
+    public void Murasama_AfterKitIsBeaten_IsPickedUpAtHome()
+    {
+        StartArea(2, 0, () => EventListAll.SetSaveValScLocal(GameInfo.SNum.Stage3, 7, (int)EventListSt03.EnScenarioA07.Kit, (int)KitCtrl.EVTVAL_KO));
+        for (int f = 0; f < 60 && Player().transform.position.x < 4.8f; f++) Step(1, KeyCode.RightArrow);
+        Step(30);
+        Step(1, KeyCode.UpArrow);
+        Step(120);
+        Step(1, KeyCode.Z);
+        Step(120);
+        Assert.True(SysData.ThisData.EqPoss[8]);
+        Assert.Equal(3, EventListSt03.GetSaveValSc(EventListSt03.EnScenarioA07.Kit));
+        Assert.DoesNotContain(Engine.FindAll<MrmsCtrl>(), m => m != null);
+    }
+
     // ---- 12 名前だけの人物（会話の相手役）に↑でイベントが始まらない ----
 
     [Fact]
