@@ -45,12 +45,9 @@ public static class StagePrefabs
         "N mjoE MjoECtrl ObjENMSeek ObjWDogCrg", "N mgrHdp MgrHdpCtrl", "N kbn KbnCtrl",
         "N gndEye GndEyeCtrl gravityScale=0", "N mgrWhl MgrWhlCtrl", "N magParts MagPartsCtrl",
         // ボス
-        // 2ndAIへのHP割合 0.5：SZ02・アマネの 状態変化2体力（MAX_HP_2A）が MAX_HP の半分
-        "K enm_dra01 Dra01Ctrl PerHpNextAI=0.5", "K enm_sz SZCtrl ObjWDogCrg PerHpNextAI=0.5", "K enm_sz02 SZ02Ctrl ObjWDogCrg PerHpNextAI=0.5",
-        "K enm_Inu InuCtrl ObjWRol PerHpNextAI=0.5", "K enm_gnd GndCtrl gravityScale=0 PerHpNextAI=0.5",
-        "K enm_mgr MgrCtrl gravityScale=0 isTrigger=true PerHpNextAI=0.5",  // マネージャーは壁の向こうまで走り抜ける
-        "K enm_dp01 Dp01Ctrl ObjWDogCrg PerHpNextAI=0.5", "K enm_kit KitCtrl ObjWDogCrg PerHpNextAI=0.5", "K enm_spc SpcCtrl ObjWDogCrg PerHpNextAI=0.5",
-        "K enm_mjo MjoCtrl ObjWDogCrg PerHpNextAI=0.5", "K enm_amn Amn2BCtrl ObjWDogCrg ObjWGrd PerHpNextAI=0.5", "K enm_dmk01 Dmk01Ctrl ObjWDogCrg PerHpNextAI=0.5",
+        "K enm_dra01 Dra01Ctrl", "K enm_sz SZCtrl ObjWDogCrg", "K enm_sz02 SZ02Ctrl ObjWDogCrg", "K enm_Inu InuCtrl ObjWRol",
+        "K enm_gnd GndCtrl gravityScale=0", "K enm_mgr MgrCtrl gravityScale=0 isTrigger=true", "K enm_dp01 Dp01Ctrl ObjWDogCrg", "K enm_kit KitCtrl ObjWDogCrg",  // マネージャーは壁の向こうまで走り抜ける
+        "K enm_spc SpcCtrl ObjWDogCrg", "K enm_mjo MjoCtrl ObjWDogCrg", "K enm_amn Amn2BCtrl ObjWDogCrg ObjWGrd", "K enm_dmk01 Dmk01Ctrl ObjWDogCrg",
         // イベント・人物
         "E obj_amn01 AmnCtrl MoveSelect=true", "E obj_amn02 AmnCtrl typeAmn=CloseUmb MoveSelect=true", "E obj_amn03 AmnCtrl typeAmn=Shark MoveSelect=true",
         "E obj_wnk01 WnkCtrl", "E obj_ydm03 Ydm03Ctrl", "E obj_kum01Ev Kum01EvCtrl", "E obj_kum02 Kum02Ctrl", "E obj_my01Ev MYEvCtrl",
@@ -213,6 +210,8 @@ public static class StagePrefabs
             case 'K':
                 Add(go, "ObjData EnemyCtrl ObjPLSeek Animator Rigidbody2D CapsuleCollider2D SpriteRenderer ObjWStdRun ObjWAtk" + (kind == "K" ? " ObjBoss ObjEvent" : ""));
                 Enemy(go);
+                // ボスの 2ndAIへのHP割合 0.5：SZ02・アマネの 状態変化2体力（MAX_HP_2A）が MAX_HP の半分
+                if (kind == "K") sets.Add("PerHpNextAI=0.5");
                 break;
         }
         for (int i = 1; i < w.Length; i++)

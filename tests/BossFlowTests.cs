@@ -95,8 +95,9 @@ public class BossFlowTests
         Step(200);
         Assert.True(sz != null && boss.FlagBattleMode && ec.flag2ndAI);
         Assert.Equal(ec.HpMax * 0.5f, ec.Hp);
-        for (int f = 0; f < 1500 && !Engine.FindAll<EfcPermCtrl>().Any(e => e != null && e.name.StartsWith("efcKsu")); f++) Step(1);
-        Assert.Contains(Engine.FindAll<EfcPermCtrl>(), e => e != null && e.name.StartsWith("efcKsu"));
+        Func<bool> ring = () => Engine.FindAll<EfcPermCtrl>().Any(e => e != null && e.name.StartsWith("efcKsu"));
+        for (int f = 0; f < 1500 && !ring(); f++) Step(1);
+        Assert.True(ring());
         Assert.True(sz.goSpinR.transform.rotation.z != 0f && sz.goSpinL.transform.rotation.z != 0f);   // スピンの点は回る
         Assert.DoesNotContain("[Exception]", Log.ToString());
     }
