@@ -355,6 +355,7 @@ public class SZ02Ctrl : EnemyBase {
 			else
 			{ // ２回目
 				AIAttckSelect2nd();
+				indexOldAtk = indexNextAttck;
 			}
 			flagMoveReAct = true;
 		}
