@@ -728,7 +728,7 @@ public class KitCtrl : EnemyBase
                 else if (random < 30)
                 {
                     if ((indexNextAttck != (int)EnAtkInd.CutterT)
-                        && indexNextAttck == (int)EnAtkInd.Cutter
+                        && indexNextAttck != (int)EnAtkInd.Cutter
                     )
                     {
                         if (!objPLSeek.CheckOOO(this.transform.position.x))
