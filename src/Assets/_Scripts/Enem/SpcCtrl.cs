@@ -706,7 +706,7 @@ public class SpcCtrl : EnemyBase
                 }
             }
             /* 近接射程時 */
-            else if (objPLSeek.Distance > 3.8f)
+            else if (objPLSeek.Distance > 2f)
             {
                 if (val < 60)
                 {
