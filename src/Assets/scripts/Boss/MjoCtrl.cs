@@ -350,17 +350,16 @@ public class MjoCtrl : EnemyBase {
 				}else if(rnd<90){	indexNextAttck = (int)EnAtkInd.Kama;
 				}else{
 					if(flagCheckSand){
-						if(flagAftEx!=EnBeforeExAct.BST){	SetBst();
+						if(befFlagAftEx!=EnBeforeExAct.BST){	SetBst();
 						}else{							indexNextAttck = (int)EnAtkInd.Coin;
 						}
 					}else{								indexNextAttck = (int)EnAtkInd.Rol;}
-					SetBst();
 				}
 			}else{
 				TimerResetNext = 1.0f;
 				//攻撃
 				if(!flagCheckSand){
-					if(flagAftEx!=EnBeforeExAct.BST){	indexNextAttck = (int)EnAtkInd.Tutu;
+					if(befFlagAftEx!=EnBeforeExAct.BST){	indexNextAttck = (int)EnAtkInd.Tutu;
 					}else if(rnd<40){	//バックステップ（アバターに挟まれていない）
 						if(!objPLSeek.CheckCTW(this.transform.position.x)){
 							SetBst(true);
@@ -443,16 +442,15 @@ public class MjoCtrl : EnemyBase {
 				}
 				else{
 					if(flagCheckSand){
-						if(flagAftEx!=EnBeforeExAct.BST){	SetBst();
+						if(befFlagAftEx!=EnBeforeExAct.BST){	SetBst();
 						}else{							indexNextAttck = (int)EnAtkInd.Coin2;}
 					}else{								indexNextAttck = (int)EnAtkInd.Rol;}
-					SetBst();
 				}
 			}else{
 				TimerResetNext = 0.85f;
 				//攻撃
 				if(!flagCheckSand){
-					if(flagAftEx!=EnBeforeExAct.BST){	indexNextAttck = (int)EnAtkInd.TutuL;
+					if(befFlagAftEx!=EnBeforeExAct.BST){	indexNextAttck = (int)EnAtkInd.TutuL;
 					}else if(rnd<40){	//バックステップ（アバターに挟まれていない）
 						if(!objPLSeek.CheckCTW(this.transform.position.x)){
 							SetBst(true);
