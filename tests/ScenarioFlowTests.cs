@@ -43,6 +43,16 @@ public class ScenarioFlowTests
         Assert.DoesNotContain(Engine.FindAll<MrmsCtrl>(), m => m != null);
     }
 
+    // ---- 12 イドがテレビを落とした後（値1）のエリア：イド自身の値が 2 に進み、隣のエリアのハトムの値はそのまま ----
+
+    [Fact]
+    public void Ido_AfterTvBreak_AdvancesOwnValue_LeavesNextAreaAlone()
+    {
+        StartArea(2, 4, () => EventListAll.SetSaveValScLocal(GameInfo.SNum.Stage3, 4, (int)EventListSt03.EnScenarioA04.Ido, IDCtrl.VAL_SAVE_TVBREAK));
+        Assert.Equal(2, EventListSt03.GetSaveValSc(EventListSt03.EnScenarioA04.Ido));
+        Assert.Equal(0, EventListSt03.GetSaveValSc(EventListSt03.EnScenarioA05.Htm));
+    }
+
     // ---- 12 名前だけの人物（会話の相手役）に↑でイベントが始まらない ----
 
     [Fact]

@@ -138,7 +138,7 @@ public class IDCtrl : MonoBehaviour
         else if (val == VAL_SAVE_TVBREAK)
         {
             val = 2;
-            EventListAll.SetSaveValScLocal(2, val);
+            EventListAll.SetSaveValScLocal(1, val);
         }
         // Level05以降は状態変更して開始
         else if (val >= 4 && val <= 7)
