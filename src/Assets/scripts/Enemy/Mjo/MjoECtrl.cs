@@ -274,7 +274,7 @@ public class MjoECtrl : EnemyBase
 				AIAtkSelectNat();
 			}
 			// 攻撃射程チェック
-			if( CheckSetAtkCommon() == true ){
+			if( enemyCtrl.State == BasePECtrl.States.Normal && CheckSetAtkCommon() == true ){
 				TimerResetNext = 0.0f;
 				flagAITrue = false;
 			//// 行動による
@@ -366,7 +366,6 @@ public class MjoECtrl : EnemyBase
 					}else{
 						indexNextAttck = (int)EnAtkInd.Rol;
 					}
-					SetBst();						// 回避
 				}
 			}
 			// 近距離
