@@ -26,8 +26,8 @@ public class Obk01Ctrl : EnemyBase
     enum EnAtkInd {
         Kick,
         KickJ,
-        FBSlow,
-        FB
+        FB,
+        FBSlow
 
     }
 
@@ -441,8 +441,6 @@ public class Obk01Ctrl : EnemyBase
             }
 
 
-            SetCrg((EnTypeCrg.BACK_S));
-
             flag = true;
         }
         else if (rnd < 30) //GYU
@@ -475,9 +473,10 @@ public class Obk01Ctrl : EnemyBase
                 SetTactics(EnemyBase.EnTactics.B_Leave);
                 rsvTime = UnityEngine.Random.Range(1.5f, 2.5f);
             }
-
-
-            SetTactics(EnemyBase.EnTactics.B_Active);
+            else
+            {
+                SetTactics(EnemyBase.EnTactics.B_Active);
+            }
         }
         else  //戦う かえるのをやめる
         {
