@@ -86,7 +86,7 @@ public class EqSY10 : EqInfoBase
 		efcinfo = new EfcData.EfcInfo( 
 			EfcData.attribute.blow, ObjShake.Impacts.low, new Vector2(0.5f,0.0f), 5, EfcData.StopPwrs.light, true
 		);
-		info.ListAction.Add( new ObjWAtk.AtkAction( efcSYAtk90b, new Vector2( 1.2f, -1.1f ), efcinfo ) );
+		info.ListAction.Add( new ObjWAtk.AtkAction( efcSYAtk90c, new Vector2( 1.2f, -1.1f ), efcinfo ) );
 		float wait = TIME_ATK90 - TIME_SHOT_ATK90C;
 		info.ListAction.Add( new ObjWAtk.AtkAction( wait ));
 		listinfo.Add( info );
