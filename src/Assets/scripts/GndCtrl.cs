@@ -474,7 +474,7 @@ public class GndCtrl : EnemyBase
             gndEyeCtrlR.SetEyeOpCl(flagEyeOp);
 
             flagEyeOp = false;
-            if (gndEyeCtrlR.IsEyeOp() == false)
+            if (gndEyeCtrlL.IsEyeOp() == false)
             {
                 flagEyeOp = true;
                 flagLongTime = true;
