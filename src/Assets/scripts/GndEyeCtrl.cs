@@ -111,7 +111,7 @@ public class GndEyeCtrl : EnemyBase
             }
             else
             {
-                val = MAX_HP - enemyCtrl.Hp;
+                val = MAX_HP * Option.CoefModeEnmHP - enemyCtrl.Hp;
             }
         }
 
