@@ -26,8 +26,8 @@ public class SECtrlGC : MonoBehaviour {
 
 	public void ClearAll ()
 	{
-		foreach(Transform n in FolderSE.transform) {
-			DestroyImmediate (n.gameObject);
+		for (int i = FolderSE.transform.childCount - 1; i >= 0; i--) {
+			DestroyImmediate (FolderSE.transform.GetChild (i).gameObject);
 		}
 	}
 }
