@@ -46,8 +46,8 @@ public class SeCtrlForUIProc : MonoBehaviour
 	public void ClearAll ()
 	{
 		if (FolderSE != null) {
-			foreach(Transform n in FolderSE.transform) {
-				DestroyImmediate (n.gameObject);
+			for (int i = FolderSE.transform.childCount - 1; i >= 0; i--) {
+				DestroyImmediate (FolderSE.transform.GetChild (i).gameObject);
 			}
 		}
 	}
