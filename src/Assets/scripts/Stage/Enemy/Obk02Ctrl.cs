@@ -562,8 +562,11 @@ public class Obk02Ctrl : EnemyBase
 			// 20%で戦略突進
 			else if (cnt < 30)
 			{
-				SetCrg(EnTypeCrg.AROUND);
-				selChargeFix = true;
+				if (!afterCrg)
+				{
+					SetCrg(EnTypeCrg.AROUND);
+					selChargeFix = true;
+				}
 			}
 			// 引かないようにする
 			SetTactics(EnemyBase.EnTactics.B_Active);
