@@ -240,7 +240,7 @@ public class BossBarCtrl : MonoBehaviour
     //バトルタイマーを更新（時間を減算したりボス名タグを更新したり）
     private void UpdateTimerBattle()
     {
-        if(timerBattle > 0f){
+        if(timerBattle >= 0f){
             float decTime = Time.deltaTime;
 
             //バーカラーで減る残り時間を変化
