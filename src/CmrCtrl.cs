@@ -293,19 +293,19 @@ public class CmrCtrl : MonoBehaviour
             }
         }
         else if(mode == CameraMode.EventWide){
-            if(CheckUseZoom()){
-                if(zoomState != ZoomState.None){
-                    zoomState = ZoomState.Leave;
-                    timerZoom = TIME_ZOOM_INOUT;
-                }
+            CmrMode = mode;
+            CheckUseZoom();
+            if(zoomState != ZoomState.None){
+                zoomState = ZoomState.Leave;
+                timerZoom = TIME_ZOOM_INOUT;
             }
         }
         else if(mode == CameraMode.PlayerCenter){
-            if(CheckUseZoom()){
-                if(zoomState != ZoomState.None){
-                    zoomState = ZoomState.Leave;
-                    timerZoom = TIME_ZOOM_INOUT;
-                }
+            CmrMode = mode;
+            CheckUseZoom();
+            if(zoomState != ZoomState.None){
+                zoomState = ZoomState.Leave;
+                timerZoom = TIME_ZOOM_INOUT;
             }
         }
 
