@@ -59,7 +59,7 @@ static public class NameEObj
     public static readonly string GateSCS3A02 = "GateSCS3A02";
     public static readonly string Ho     =   "Ho";
     public static readonly string Tuno   =   "Tuno";
-    public static readonly string Kdm   =   "Tuno";
+    public static readonly string Kdm   =   "Kdm";
     public static readonly string PenP01 =  "PenP01";
     public static readonly string PenP02 =  "PenP02";
     public static readonly string PenG01 =  "PenG01";
