@@ -168,7 +168,11 @@ public class GCAreaProc : MonoBehaviour {
                     scBossBarCtrl.EndBossBar();
                 }
 
-                nowAreaInfo = scAreaCtrl.ListAreaInfo[dd.AreaIndex];
+                int nowAreaIndex = dd.AreaIndex;
+                if (dd.FlagStageMove == true) {
+                    nowAreaIndex = MoveSelProc.GetAreaMovePos(GameInfo.GetSNum(dd.AreaIndex), dd.Point).AreaIndex;
+                }
+                nowAreaInfo = scAreaCtrl.ListAreaInfo[nowAreaIndex];
 
                 scFadeCtrl.FadeOut(Time.time);
 
