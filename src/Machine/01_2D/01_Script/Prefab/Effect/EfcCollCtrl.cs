@@ -364,6 +364,6 @@ public class EfcCollCtrl : MonoBehaviour
             }
         }
         //角度設定
-        transform.Rotate(0.0f, 0.0f, angle * 22.5f);
+        transform.rotation = Quaternion.Euler(0.0f, 0.0f, angle * 22.5f);
     }
 }
