@@ -31,7 +31,7 @@ public class EfcMove : MonoBehaviour
     private void Update()
     {
         timer20ms += Time.deltaTime;
-        if (timer20ms >= 0.02f)
+        while (timer20ms >= 0.02f)
         {
             SetNewPos();
             timer20ms -= 0.02f;
