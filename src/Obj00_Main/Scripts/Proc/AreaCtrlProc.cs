@@ -349,7 +349,8 @@ public class AreaCtrlProc : MonoBehaviour {
         if(tfBackB != null) {
             for (int i = 0; i < tfBackB.childCount; i++) {
                 ret = tfBackB.GetChild(i).gameObject;
-                if (name == ret.GetComponent<ObjEvent>().ObjName) {
+                ObjEvent evtObj = ret.GetComponent<ObjEvent>();
+                if (evtObj != null && name == evtObj.ObjName) {
                     return ret;
                 }
             }
@@ -358,7 +359,8 @@ public class AreaCtrlProc : MonoBehaviour {
         if (tfBackC != null) {
             for (int i = 0; i < tfBackC.childCount; i++) {
                 ret = tfBackC.GetChild(i).gameObject;
-                if (name == ret.GetComponent<ObjEvent>().ObjName) {
+                ObjEvent evtObj = ret.GetComponent<ObjEvent>();
+                if (evtObj != null && name == evtObj.ObjName) {
                     return ret;
                 }
             }
