@@ -205,7 +205,8 @@ public class EnemyCtrl : BasePECtrl
 
                     if (flagPEfc)
                     {
-                        efcData = col.gameObject.GetComponent<EfcData>();
+                        if (efcData == null)
+                            efcData = col.gameObject.GetComponent<EfcData>();
                         if (efcData != null && CheckSNum(efcData))
                         {
                             WorkDmg(efcData, col.contacts[0].point.x);
