@@ -24,7 +24,7 @@ public class ObjWStdRun : MonoBehaviour {
   float timerCycle;
 
   // プロパティ（外部参照用）
-  public bool ExistAnmStp { get { return existAnmRun; } }
+  public bool ExistAnmStp { get { return existAnmStp; } }
 
   // 走りのスピード
   public float ForceRun {
@@ -93,7 +93,6 @@ public class ObjWStdRun : MonoBehaviour {
     // 移動
     float absVelX = System.Math.Abs(rigid2D.velocity.x);
     if (flagCycle) {
-      flagCycle = false;
       if (absVelX < SpeedMaxRun) {
         rigid2D.AddForce(new Vector2(keyLR * ForceRun, 0f));
         absVelX = System.Math.Abs(rigid2D.velocity.x);
@@ -112,6 +111,7 @@ public class ObjWStdRun : MonoBehaviour {
       if (flagMoveY) {
         WorkMoveY();
       }
+      flagCycle = false;
     }
 
     if (keyLR != 0) {
