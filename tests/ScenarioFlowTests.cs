@@ -11,7 +11,7 @@ public class ScenarioFlowTests
         Reset();
     }
 
-    // ---- 12・16 高い所の人物のイベント → タイトルへ戻ってセーブ → ロードで進行が残る ----
+    // ---- 高い所の人物のイベント → タイトルへ戻ってセーブ → ロードで進行が残る ----
 
     [Fact]
     public void RaisedNpc_AutoStarts_ProgressIsSavedAndLoaded()
@@ -26,7 +26,7 @@ public class ScenarioFlowTests
         Assert.Contains("state Game", Line(output, "[End]"));
     }
 
-    // ---- 12 キットを倒した後の基地：妖刀ムラマサを拾うと装備8、キットは 3、置物は消える ----
+    // ---- キットを倒した後の基地：妖刀ムラマサを拾うと装備8、キットは 3、置物は消える ----
 
     [Fact]
     public void Murasama_AfterKitIsBeaten_IsPickedUpAtHome()
@@ -43,7 +43,7 @@ public class ScenarioFlowTests
         Assert.DoesNotContain(Engine.FindAll<MrmsCtrl>(), m => m != null);
     }
 
-    // ---- 12 イドがテレビを落とした後（値1）のエリア：イド自身の値が 2 に進み、隣のエリアのハトムの値はそのまま ----
+    // ---- イドがテレビを落とした後（値1）のエリア：イド自身の値が 2 に進み、隣のエリアのハトムの値はそのまま ----
 
     [Fact]
     public void Ido_AfterTvBreak_AdvancesOwnValue_LeavesNextAreaAlone()
@@ -53,7 +53,7 @@ public class ScenarioFlowTests
         Assert.Equal(0, EventListSt03.GetSaveValSc(EventListSt03.EnScenarioA05.Htm));
     }
 
-    // ---- 12 名前だけの人物（会話の相手役）に↑でイベントが始まらない ----
+    // ---- 名前だけの人物（会話の相手役）に↑でイベントが始まらない ----
 
     [Fact]
     public void NameOnlyNpc_UpNextToIt_StartsNoEvent()
@@ -75,7 +75,7 @@ public class ScenarioFlowTests
         Assert.Equal(1, EventListSt04.GetSaveValSc(EventListSt04.EnScenarioA05.PenG01));
     }
 
-    // ---- 17 エンディング「帰りますか？」に「はい」→ フェード → チュートリアルから２周目 ----
+    // ---- エンディング「帰りますか？」に「はい」→ フェード → チュートリアルから２周目 ----
 
     [Fact]
     public void EndingYes_FadesToTutorial_ClearsScenario_KeepsEquipment()

@@ -14,7 +14,7 @@ public class StageTests
         Reset();
     }
 
-    // ---- 11 エリア移動 ----
+    // ---- エリア移動 ----
 
     [Fact]
     public void Gate_UpMovesToLinkedArea()
@@ -63,7 +63,7 @@ public class StageTests
         Assert.Contains("state Game", Line(output, "[End]"));
     }
 
-    // ---- 12 イベント ----
+    // ---- イベント ----
 
     [Fact]
     public void Event_MessagesShowInTurnAndProgressIsKept()
@@ -86,7 +86,7 @@ public class StageTests
         Assert.Equal(0, EventListSt01.GetSaveValSc(EventListSt01.EnScenarioA12.ZGRS));
     }
 
-    // ---- 13 敵 ----
+    // ---- 敵 ----
 
     [Fact]
     public void Enemies_FindAndHitPlayer_AreBeaten_BattleAreaEnds()
@@ -106,7 +106,7 @@ public class StageTests
         Assert.Equal(1, SysData.GetNumAreaClear(0));
     }
 
-    // ---- 10 戦闘中のメニュー ----
+    // ---- 戦闘中のメニュー ----
 
     [Fact]
     public void Menu_IsRefusedWithASoundInBattle()
@@ -118,7 +118,7 @@ public class StageTests
         Assert.Contains(GameObject.Find("FolderSE").transform.Cast<Transform>(), t => t.name == "seNoSelect(Clone)");
     }
 
-    // ---- 15 負け ----
+    // ---- 負け ----
 
     [Fact]
     public void Losing_ToEnemies_ShowsLoseMessage_AndReturnsToLastRestArea()
@@ -134,7 +134,7 @@ public class StageTests
         Assert.Equal(GameInfo.StatesPL.Normal, GameInfo.StatePL);
     }
 
-    // ---- 14 ボス ----
+    // ---- ボス ----
 
     [Fact]
     public void Boss_BattleRunsWithItsBar()
