@@ -168,11 +168,7 @@ public class GCAreaProc : MonoBehaviour {
                     scBossBarCtrl.EndBossBar();
                 }
 
-                int nowAreaIndex = dd.AreaIndex;
-                if (dd.FlagStageMove == true) {
-                    nowAreaIndex = MoveSelProc.GetAreaMovePos(GameInfo.GetSNum(dd.AreaIndex), dd.Point).AreaIndex;
-                }
-                nowAreaInfo = scAreaCtrl.ListAreaInfo[nowAreaIndex];
+                nowAreaInfo = scAreaCtrl.ListAreaInfo[GetDestAreaIndex(dd)];
 
                 scFadeCtrl.FadeOut(Time.time);
 
@@ -213,12 +209,7 @@ public class GCAreaProc : MonoBehaviour {
 
         gameProc.ClearAllEvScList();
 
-        int areaIndex = dd.AreaIndex;
-        if (dd.FlagStageMove == true) {
-            areaIndex = MoveSelProc.GetAreaMovePos(GameInfo.GetSNum(dd.AreaIndex), dd.Point).AreaIndex;
-        }
-
-        if (scAreaCtrl.SetArea(areaIndex, dd.PlayerPos, dd.PlayerLeft) == true) {
+        if (scAreaCtrl.SetArea(GetDestAreaIndex(dd), dd.PlayerPos, dd.PlayerLeft) == true) {
             scSaveData.SaveData();
         }
 
@@ -227,6 +218,16 @@ public class GCAreaProc : MonoBehaviour {
         scFadeCtrl.FadeIn(Time.time);
 
         GameInfo.SetStateMove(false);
+    }
+
+    // 移動先のエリア番号（ステージ移動ならそのステージの地点のエリア）
+    int GetDestAreaIndex(DestData dd)
+    {
+        int areaIndex = dd.AreaIndex;
+        if (dd.FlagStageMove == true) {
+            areaIndex = MoveSelProc.GetAreaMovePos(GameInfo.GetSNum(dd.AreaIndex), dd.Point).AreaIndex;
+        }
+        return areaIndex;
     }
 
     DestData GetAreaIndex(Callers caller)
