@@ -24,6 +24,7 @@ public class EnemyFlowTests
     string Battle(int area, out float maxDanger, out bool clear)
     {
         Run(START);
+        UnityEngine.Random.InitState(1);   // 敵の AI の乱数を戦闘の始まりから揃える
         mode = Option.GemeMode;
         Option.GemeMode = Option.GemeModes.Immortal;   // 負けて戻らないように
         GameInfo.SetState(GameInfo.States.Game);
