@@ -404,7 +404,7 @@ public class Usa05Ctrl : EnemyBase {
 		int rot = Random.Range(0, 100);
 		float nextSec = Random.Range(2F, 5F);
 		//--------------------------------
-		if (rot < 50) {
+		if (rot < 40) {
 			if (objPLSeek.CheckPlayerFind() && !(objPLSeek.CheckInRange(3.5F))) {
 				SetTactics(EnTactics.S_Wait);
 				enemyCtrl.SetState(BasePECtrl.States.Charge);

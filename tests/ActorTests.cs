@@ -57,13 +57,15 @@ public class ActorTests
     {
         GameObject pf = Kit.Prefab("enm", NameTag.Enemy, typeof(ObjData), typeof(EnemyCtrl), typeof(ObjPLSeek), typeof(Animator),
             typeof(Rigidbody2D), typeof(CapsuleCollider2D), typeof(SpriteRenderer), typeof(ObjWStdRun), typeof(ObjWAtk), typeof(ObjWDogCrg));
-        foreach (Type t in ai) Kit.Add(pf, t);
+        foreach (Type t in ai)
+        {
+            Component c = Kit.Add(pf, t);
+            t.GetField("efcUsa01")?.SetValue(c, EfcPrefab());
+        }
         Body(pf, NameLyr.Enemy);
         GameObject refl = Kit.Prefab("reflecter", NameTag.Reflecter, typeof(CapsuleCollider2D), typeof(EfcData), typeof(ReflecterCtrl));
         refl.SetActive(false);
         pf.GetComponent<ObjWDogCrg>().reflecter = refl;
-        Usa01Ctrl usa = pf.GetComponent<Usa01Ctrl>();
-        if (usa != null) usa.efcUsa01 = EfcPrefab();
         GameObject go = UnityEngine.Object.Instantiate(pf, tfEnemys);
         EnemyCtrl ec = go.GetComponent<EnemyCtrl>();
         ec.InitDataEnm(0, x, Y, false, left, false, ch);
@@ -109,6 +111,25 @@ public class ActorTests
         Assert.False(ec.FlagFindPL);
         Assert.True(ec.GetComponent<ObjData>().FlagLeft);
         Assert.Equal(BasePECtrl.States.Normal, ec.State);
+    }
+
+    // 狂暴型のウサギは攻撃を選び直すとき、ときどき様子見（B_Passive）になる
+    [Theory]
+    [InlineData(typeof(Usa05Ctrl))]
+    [InlineData(typeof(Usa02Ctrl))]
+    public void UsaBskSometimesTurnsPassive(Type usa)
+    {
+        Scene(2.5f);
+        UnityEngine.Random.InitState(4);
+        EnemyCtrl ec = Enemy(5f, true, EnEnm.ChTypes.BSK, typeof(ObjENMSeek), typeof(ObjWStep), usa);
+        System.Reflection.FieldInfo tactics = typeof(EnemyBase).GetField("Tactics", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+        bool passive = false;
+        for (int i = 0; i < 600 && !passive; i++)
+        {
+            Step(1);
+            passive = tactics.GetValue(ec.GetComponent<EnemyBase>()).ToString() == "B_Passive";
+        }
+        Assert.True(passive);
     }
 
     [Fact]

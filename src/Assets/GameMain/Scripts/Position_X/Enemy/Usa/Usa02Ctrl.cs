@@ -587,7 +587,7 @@ public class Usa02Ctrl : EnemyBase
         float nextTimer = Random.Range(2f, 5f);
 
         // プレイヤーが居る場合
-        if (rnd < 50)
+        if (rnd < 40)
         {
             if(objPLSeek.CheckPlayerFind() && !objPLSeek.CheckInRange(3.5f))
             {
