@@ -95,6 +95,20 @@ public class PhysicsTests
         Assert.Equal(0f, rb.velocity.y);
     }
 
+    // 終了時間 0 の弾は EfcData と同じく無限：時間では終わらず飛び続ける
+    [Fact]
+    public void EnemyShot_EndTimeZero_KeepsFlying()
+    {
+        GameObject pl = Player();
+        EnemyCtrl enm = Enemy(25f);
+        enm.GetComponent<Con01Ctrl>().efcYukiTama_E.GetComponent<EfcCollCtrl>().timeEnd = 0f;
+        float x0 = pl.transform.position.x + 3f;
+        GameObject shot = Shot(enm, x0, pl.transform.position.y, 2f);
+        Step(30);
+        Assert.False(shot.GetComponent<EfcData>().FlagEnd);
+        Assert.True(shot.transform.position.x > x0 + 0.5f);
+    }
+
     [Fact]
     public void Gate_PlayerPassing_GetsEnterExit_DisabledGateSendsExitThenFreshEnter()
     {
