@@ -98,7 +98,7 @@ public class EfcCollCtrl : MonoBehaviour
         {
             SetAngle16Info();
         }
-        timerEnd = (timeEnd == 0.0f) ? float.MaxValue : timeEnd;
+        timerEnd = efcData.FlagInfi ? float.MaxValue : timeEnd;
     }
 
     //*************************************************************
